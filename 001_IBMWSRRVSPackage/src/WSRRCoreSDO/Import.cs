@@ -1,0 +1,35 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class Import : LogicalObject
+    {
+        private Interface[] interfacesField;
+        
+        private ImportBinding importBindingField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("interfaces")]
+        public Interface[] interfaces {
+            get {
+                return this.interfacesField;
+            }
+            set {
+                this.interfacesField = value;
+            }
+        }
+        
+        public ImportBinding importBinding {
+            get {
+                return this.importBindingField;
+            }
+            set {
+                this.importBindingField = value;
+            }
+        }
+    }
+}

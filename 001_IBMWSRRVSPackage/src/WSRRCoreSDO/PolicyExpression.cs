@@ -1,0 +1,36 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class PolicyExpression : LogicalObject
+    {
+        private string uRIField;
+        
+        private string wsuIdField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string URI {
+            get {
+                return this.uRIField;
+            }
+            set {
+                this.uRIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string wsuId {
+            get {
+                return this.wsuIdField;
+            }
+            set {
+                this.wsuIdField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class WSDLMessage : LogicalObject
+    {
+        private WSDLPart[] messagePartsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("messageParts")]
+        public WSDLPart[] messageParts {
+            get {
+                return this.messagePartsField;
+            }
+            set {
+                this.messagePartsField = value;
+            }
+        }
+    }
+}

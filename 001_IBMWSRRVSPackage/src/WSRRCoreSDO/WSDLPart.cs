@@ -1,0 +1,36 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class WSDLPart : LogicalObject
+    {
+        private string xsdElementField;
+        
+        private string xsdTypeField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="IDREF")]
+        public string xsdElement {
+            get {
+                return this.xsdElementField;
+            }
+            set {
+                this.xsdElementField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="IDREF")]
+        public string xsdType {
+            get {
+                return this.xsdTypeField;
+            }
+            set {
+                this.xsdTypeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class WSDLPort : LogicalObject
+    {
+        private SOAPAddress sOAPAddressField;
+        
+        private string bindingField;
+        
+        public SOAPAddress SOAPAddress {
+            get {
+                return this.sOAPAddressField;
+            }
+            set {
+                this.sOAPAddressField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="IDREF")]
+        public string binding {
+            get {
+                return this.bindingField;
+            }
+            set {
+                this.bindingField = value;
+            }
+        }
+    }
+}
