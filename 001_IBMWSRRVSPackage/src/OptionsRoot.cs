@@ -8,6 +8,7 @@ using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.OLE.Interop;
 using Microsoft.VisualStudio.Shell;
+using IBM.WSRR.VSPackage.ToolsOptionsPages;
 
 namespace IBM.WSRR.VSPackage
 {

@@ -10,7 +10,6 @@ namespace IBM.WSRR.VSPackage
     using System.IO;
 
     using EnvDTE;
-    using EnvDTE80;
 
     using Microsoft.VisualStudio;
     using Microsoft.VisualStudio.Shell;

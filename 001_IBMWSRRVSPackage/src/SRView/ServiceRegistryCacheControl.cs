@@ -16,8 +16,6 @@ using IBM.WSRR.VSPackage.SRConnection;
 using IBM.WSRR.VSPackage.SRData;
 using IBM.WSRR.VSPackage.SRUtil;
 using IBM.WSRR.VSPackage.SRSearch;
-using IBM.WSRR.VSPackage.XMLUtil;
-using IBM.WSRR.VSPackage.MimeUtil;
 using IBM.WSRR.VSPackage.SRWizard;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
 using IBM.WSRR.VSPackage.NLS;

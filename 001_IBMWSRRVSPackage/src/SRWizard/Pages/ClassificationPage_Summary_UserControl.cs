@@ -5,11 +5,8 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
     using EnvDTE;
 
     using IBM.WSRR.VSPackage.SRData;
-    using IBM.WSRR.VSPackage.ServiceReference;
     using IBM.WSRR.VSPackage.WSRRCoreSDO;
-    using IBM.WSRR.VSPackage.WSRRSAT;
     using IBM.WSRR.VSPackage.SRWizard.Framework;
-    using IBM.WSRR.VSPackage.SROperations;
     using IBM.WSRR.VSPackage.NLS;
 
     public partial class ClassificationPage_Summary_UserControl : UserControl, IWizardPageUserControl

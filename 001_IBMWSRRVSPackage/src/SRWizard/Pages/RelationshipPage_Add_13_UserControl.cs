@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IBM.WSRR.VSPackage.NLS;
 using IBM.WSRR.VSPackage.SRData;
 using IBM.WSRR.VSPackage.SRSearch;
-using IBM.WSRR.VSPackage.SRUtils;
 using IBM.WSRR.VSPackage.SRWizard.Framework;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
 
