@@ -350,7 +350,7 @@ namespace IBM.WSRR.VSPackage
       /// <param name="className">name of the calling class</param>
       /// <param name="methodName">name of the calling method</param>
       /// <param name="parameters">the parameters this method was called with</param>
-      public static void entry(string className, string methodName, object[] parameters = null)
+      public static void entry(string className, string methodName, params object[] parameters)
       {
         // Entry and exit lines appear only at Verbose level, so the parameter string is built only
         // when it will be written.
@@ -381,7 +381,7 @@ namespace IBM.WSRR.VSPackage
         {
           if (ret != null)
           {
-            makeString(ret);
+            ret = makeString(ret);
           }
           String now = DateTime.UtcNow.ToString(TIME_FORMAT, invariant);
           // A null return value formats as empty text.

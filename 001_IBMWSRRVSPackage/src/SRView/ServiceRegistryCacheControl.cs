@@ -163,8 +163,8 @@ namespace IBM.WSRR.VSPackage.SRView
 			nodePolicy.ImageIndex = 0;
 			treeView1.Nodes.Add(nodePolicy);
 
-			_imageList.Images.Add(global::WSRRPackage.VSPackage.ElementsObj);
-			_imageList.Images.Add(global::WSRRPackage.VSPackage.ButtonShowRels);
+			_imageList.Images.Add(global::IBM.WSRR.VSPackage.VSPackage.ElementsObj);
+			_imageList.Images.Add(global::IBM.WSRR.VSPackage.VSPackage.ButtonShowRels);
 
 	    	treeView1.ImageList = _imageList;
 
@@ -277,7 +277,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonSearch
 			// 
 			this.ButtonSearch.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonSearch.Image = global::WSRRPackage.VSPackage.ButtonSearch;
+			this.ButtonSearch.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonSearch;
 			this.ButtonSearch.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonSearch.Name = "ButtonSearch";
 			this.ButtonSearch.Size = new System.Drawing.Size(23, 22);
@@ -287,7 +287,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllWsdls
 			// 
 			this.ButtonGetAllWsdls.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllWsdls.Image = global::WSRRPackage.VSPackage.ButtonGetAllWsdls;
+			this.ButtonGetAllWsdls.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllWsdls;
 			this.ButtonGetAllWsdls.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllWsdls.Name = "ButtonGetAllWsdls";
 			this.ButtonGetAllWsdls.Size = new System.Drawing.Size(23, 22);
@@ -297,7 +297,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllXmls
 			// 
 			this.ButtonGetAllXmls.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllXmls.Image = global::WSRRPackage.VSPackage.ButtonGetAllXmls;
+			this.ButtonGetAllXmls.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllXmls;
 			this.ButtonGetAllXmls.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllXmls.Name = "ButtonGetAllXmls";
 			this.ButtonGetAllXmls.Size = new System.Drawing.Size(23, 22);
@@ -307,7 +307,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllXsds
 			// 
 			this.ButtonGetAllXsds.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllXsds.Image = global::WSRRPackage.VSPackage.ButtonGetAllXsds;
+			this.ButtonGetAllXsds.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllXsds;
 			this.ButtonGetAllXsds.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllXsds.Name = "ButtonGetAllXsds";
 			this.ButtonGetAllXsds.Size = new System.Drawing.Size(23, 22);
@@ -317,7 +317,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllPolicies
 			// 
 			this.ButtonGetAllPolicies.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllPolicies.Image = global::WSRRPackage.VSPackage.ButtonGetAllPolicies;
+			this.ButtonGetAllPolicies.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllPolicies;
 			this.ButtonGetAllPolicies.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllPolicies.Name = "ButtonGetAllPolicies";
 			this.ButtonGetAllPolicies.Size = new System.Drawing.Size(23, 22);
@@ -327,7 +327,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllBinaries
 			// 
 			this.ButtonGetAllBinaries.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllBinaries.Image = global::WSRRPackage.VSPackage.ButtonGetAllBinaries;
+			this.ButtonGetAllBinaries.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllBinaries;
 			this.ButtonGetAllBinaries.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllBinaries.Name = "ButtonGetAllBinaries";
 			this.ButtonGetAllBinaries.Size = new System.Drawing.Size(23, 22);
@@ -337,7 +337,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllGenerics
 			// 
 			this.ButtonGetAllGenerics.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllGenerics.Image = global::WSRRPackage.VSPackage.ButtonGetAllGenerics;
+			this.ButtonGetAllGenerics.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllGenerics;
 			this.ButtonGetAllGenerics.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllGenerics.Name = "ButtonGetAllGenerics";
 			this.ButtonGetAllGenerics.Size = new System.Drawing.Size(23, 22);
@@ -347,7 +347,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonGetAllScas
 			// 
 			this.ButtonGetAllScas.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonGetAllScas.Image = global::WSRRPackage.VSPackage.ButtonGetAllScas;
+			this.ButtonGetAllScas.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllScas;
 			this.ButtonGetAllScas.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonGetAllScas.Name = "ButtonGetAllScas";
 			this.ButtonGetAllScas.Size = new System.Drawing.Size(23, 22);
@@ -362,7 +362,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonCollapseAll
 			// 
 			this.ButtonCollapseAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonCollapseAll.Image = global::WSRRPackage.VSPackage.ButtonCollapseAll;
+			this.ButtonCollapseAll.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonCollapseAll;
 			this.ButtonCollapseAll.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonCollapseAll.Name = "ButtonCollapseAll";
 			this.ButtonCollapseAll.Size = new System.Drawing.Size(23, 22);
@@ -372,7 +372,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonExpandAll
 			// 
 			this.ButtonExpandAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonExpandAll.Image = global::WSRRPackage.VSPackage.ButtonExpandAll;
+			this.ButtonExpandAll.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonExpandAll;
 			this.ButtonExpandAll.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonExpandAll.Name = "ButtonExpandAll";
 			this.ButtonExpandAll.Size = new System.Drawing.Size(23, 22);
@@ -387,7 +387,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonShowRels
 			// 
 			this.ButtonShowRels.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonShowRels.Image = global::WSRRPackage.VSPackage.ButtonShowRels;
+			this.ButtonShowRels.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonShowRels;
 			this.ButtonShowRels.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonShowRels.Name = "ButtonShowRels";
 			this.ButtonShowRels.Size = new System.Drawing.Size(23, 22);
@@ -397,7 +397,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonHideRels
 			// 
 			this.ButtonHideRels.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonHideRels.Image = global::WSRRPackage.VSPackage.ButtonHideRels;
+			this.ButtonHideRels.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonHideRels;
 			this.ButtonHideRels.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonHideRels.Name = "ButtonHideRels";
 			this.ButtonHideRels.Size = new System.Drawing.Size(23, 22);
@@ -413,7 +413,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonRemoveAll
 			// 
 			this.ButtonRemoveAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonRemoveAll.Image = global::WSRRPackage.VSPackage.ButtonRemoveAll;
+			this.ButtonRemoveAll.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonRemoveAll;
 			this.ButtonRemoveAll.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonRemoveAll.Name = "ButtonRemoveAll";
 			this.ButtonRemoveAll.Size = new System.Drawing.Size(23, 22);
@@ -428,7 +428,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// ButtonShowHideChecboxes
 			// 
 			this.ButtonShowHideChecboxes.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.ButtonShowHideChecboxes.Image = global::WSRRPackage.VSPackage.Check;
+			this.ButtonShowHideChecboxes.Image = global::IBM.WSRR.VSPackage.VSPackage.Check;
 			this.ButtonShowHideChecboxes.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ButtonShowHideChecboxes.Name = "ButtonShowHideChecboxes";
 			this.ButtonShowHideChecboxes.Size = new System.Drawing.Size(23, 22);
@@ -513,7 +513,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchMenuItem
 			// 
-			this.searchMenuItem.Image = global::WSRRPackage.VSPackage.ButtonSearch;
+			this.searchMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonSearch;
 			this.searchMenuItem.Name = "searchMenuItem";
 			this.searchMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchMenuItem.Text = "search";
@@ -521,7 +521,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchWSDLsMenuItem
 			// 
-			this.searchWSDLsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllWsdls;
+			this.searchWSDLsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllWsdls;
 			this.searchWSDLsMenuItem.Name = "searchWSDLsMenuItem";
 			this.searchWSDLsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchWSDLsMenuItem.Text = "searchWSDLs";
@@ -529,7 +529,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchXMLsMenuItem
 			// 
-			this.searchXMLsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllXmls;
+			this.searchXMLsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllXmls;
 			this.searchXMLsMenuItem.Name = "searchXMLsMenuItem";
 			this.searchXMLsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchXMLsMenuItem.Text = "searchXMLs";
@@ -537,7 +537,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchXSDsMenuItem
 			// 
-			this.searchXSDsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllXsds;
+			this.searchXSDsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllXsds;
 			this.searchXSDsMenuItem.Name = "searchXSDsMenuItem";
 			this.searchXSDsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchXSDsMenuItem.Text = "searchXSDs";
@@ -545,7 +545,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchPoliciesMenuItem
 			// 
-			this.searchPoliciesMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllPolicies;
+			this.searchPoliciesMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllPolicies;
 			this.searchPoliciesMenuItem.Name = "searchPoliciesMenuItem";
 			this.searchPoliciesMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchPoliciesMenuItem.Text = "searchPolicies";
@@ -553,7 +553,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchBinariesMenuItem
 			// 
-			this.searchBinariesMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllBinaries;
+			this.searchBinariesMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllBinaries;
 			this.searchBinariesMenuItem.Name = "searchBinariesMenuItem";
 			this.searchBinariesMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchBinariesMenuItem.Text = "searchBinaries";
@@ -561,7 +561,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchCollectionsMenuItem
 			// 
-			this.searchCollectionsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllGenerics;
+			this.searchCollectionsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllGenerics;
 			this.searchCollectionsMenuItem.Name = "searchCollectionsMenuItem";
 			this.searchCollectionsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchCollectionsMenuItem.Text = "searchCollections";
@@ -569,7 +569,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// searchSCAsMenuItem
 			// 
-			this.searchSCAsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonGetAllScas;
+			this.searchSCAsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonGetAllScas;
 			this.searchSCAsMenuItem.Name = "searchSCAsMenuItem";
 			this.searchSCAsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.searchSCAsMenuItem.Text = "searchSCAs";
@@ -577,7 +577,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// removeAllMenuItem
 			// 
-			this.removeAllMenuItem.Image = global::WSRRPackage.VSPackage.ButtonRemoveAll;
+			this.removeAllMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonRemoveAll;
 			this.removeAllMenuItem.Name = "removeAllMenuItem";
 			this.removeAllMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.removeAllMenuItem.Text = "removeAll";
@@ -590,7 +590,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// editPropertiesMenuItem
 			// 
-			this.editPropertiesMenuItem.Image = global::WSRRPackage.VSPackage.EditProperties;
+			this.editPropertiesMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.EditProperties;
 			this.editPropertiesMenuItem.Name = "editPropertiesMenuItem";
 			this.editPropertiesMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.editPropertiesMenuItem.Text = "editProperties";
@@ -598,7 +598,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// editRelationshipsMenuItem
 			// 
-			this.editRelationshipsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonShowRels;
+			this.editRelationshipsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonShowRels;
 			this.editRelationshipsMenuItem.Name = "editRelationshipsMenuItem";
 			this.editRelationshipsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.editRelationshipsMenuItem.Text = "editRelationships";
@@ -606,7 +606,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// editClassificationsMenuItem
 			// 
-			this.editClassificationsMenuItem.Image = global::WSRRPackage.VSPackage.ClassEdit;
+			this.editClassificationsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ClassEdit;
 			this.editClassificationsMenuItem.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.editClassificationsMenuItem.Name = "editClassificationsMenuItem";
 			this.editClassificationsMenuItem.Size = new System.Drawing.Size(195, 22);
@@ -615,7 +615,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// createCollectionMenuItem
 			// 
-			this.createCollectionMenuItem.Image = global::WSRRPackage.VSPackage.CreateCollections;
+			this.createCollectionMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.CreateCollections;
 			this.createCollectionMenuItem.Name = "createCollectionMenuItem";
 			this.createCollectionMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.createCollectionMenuItem.Text = "createCollection";
@@ -623,7 +623,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			// importDocumentMenuItem
 			// 
-			this.importDocumentMenuItem.Image = global::WSRRPackage.VSPackage.ImportDocument;
+			this.importDocumentMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ImportDocument;
 			this.importDocumentMenuItem.Name = "importDocumentMenuItem";
 			this.importDocumentMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.importDocumentMenuItem.Text = "importDocument";
@@ -638,7 +638,7 @@ namespace IBM.WSRR.VSPackage.SRView
 			// 
 			this.showRelationshipsMenuItem.Checked = true;
 			this.showRelationshipsMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.showRelationshipsMenuItem.Image = global::WSRRPackage.VSPackage.ButtonShowRels;
+			this.showRelationshipsMenuItem.Image = global::IBM.WSRR.VSPackage.VSPackage.ButtonShowRels;
 			this.showRelationshipsMenuItem.Name = "showRelationshipsMenuItem";
 			this.showRelationshipsMenuItem.Size = new System.Drawing.Size(195, 22);
 			this.showRelationshipsMenuItem.Text = "showRelationships";

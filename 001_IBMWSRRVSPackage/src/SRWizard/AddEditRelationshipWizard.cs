@@ -274,7 +274,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
         }
 
         /// <summary>
-        /// Index 0 is the selection page and index 1 is the summary page, following the order they
+        /// Page 1 is the selection page and page 2 is the summary page, following the order they
         /// were added in the constructor.
         /// </summary>
         public WizardPage GetPage(int pageIndex)

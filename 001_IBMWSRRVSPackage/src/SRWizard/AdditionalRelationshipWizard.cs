@@ -26,7 +26,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 
             this.Text = NLS.WSRRProperties.SRSearch_AddRelationship;
 
-            // Pages are added in this order, so GetPage(0) is the name page and GetPage(2) is the
+            // Pages are added in this order, so GetPage(1) is the name page and GetPage(3) is the
             // target selection page.
             _page11 = new WizardPage(wizardUserControl1, new RelationshipPage_Add_11_UserControl(), NLS.WSRRProperties.SRSearch_AddRelationship, NLS.WSRRProperties.SRWizard_EnterRelationshipNamePageDescription);
             _page12 = new WizardPage(wizardUserControl1, new RelationshipPage_Add_12_UserControl(), NLS.WSRRProperties.SRWizard_SearchEntityPageTitle, NLS.WSRRProperties.SRWizard_SearchEntityPageDescription);

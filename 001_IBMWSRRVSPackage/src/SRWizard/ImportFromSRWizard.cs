@@ -529,7 +529,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 						string[] targetBSRURI = relationshipItem.GetTargets();
 						if (targetBSRURI != null)
 						{
-							string[] ids = relationshipItem.GetTargetRelevantEntities();
+							Hashtable ids = relationshipItem.GetTargetRelevantEntities();
 							{
 								foreach (BaseObjectItem childBaseObjectItem in relationshipItem.GetChildBaseObjectItems())
 								{

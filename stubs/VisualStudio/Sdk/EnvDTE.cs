@@ -15,6 +15,7 @@ namespace EnvDTE
 
     public interface SelectedItem
     {
+        string Name { get; }
         ProjectItem ProjectItem { get; }
     }
 

@@ -4,7 +4,12 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Microsoft.VisualStudio;
+using Microsoft.VisualStudio.Shell.Interop;
+
+[assembly: InternalsVisibleTo("VisualStudio.Host")]
 
 namespace Microsoft.VisualStudio.Shell
 {
@@ -12,12 +17,16 @@ namespace Microsoft.VisualStudio.Shell
 
     public enum ToolWindowOrientation { none, Top, Left, Right, Bottom }
 
+    /// <summary>
+    /// Stands in for the managed package framework's Package: Visual Studio sites it (SetSite, as
+    /// IVsPackage.SetSite), which calls Initialize; services come from the site.
+    /// </summary>
     public abstract class Package : IServiceProvider
     {
         private IServiceProvider site;
         private readonly Hashtable toolWindows = new Hashtable();
 
-        /// <summary>Folder where the package keeps its per-user data.</summary>
+        /// <summary>Folder where the package keeps its per-user data; Visual Studio sets it.</summary>
         public string UserLocalDataPath { get; set; }
 
         public void SetSite(IServiceProvider serviceProvider)
@@ -38,6 +47,10 @@ namespace Microsoft.VisualStudio.Shell
             return GetService(serviceType);
         }
 
+        /// <summary>
+        /// Returns the pane of that type and id; with create set, makes it the first time, sites it
+        /// with the package's site and gives it a frame that shows its Window.
+        /// </summary>
         public ToolWindowPane FindToolWindow(Type toolWindowType, int id, bool create)
         {
             string key = toolWindowType.FullName + "#" + id;
@@ -46,12 +59,71 @@ namespace Microsoft.VisualStudio.Shell
             {
                 pane = (ToolWindowPane)Activator.CreateInstance(toolWindowType);
                 pane.Site(site);
+                pane.Frame = new WindowFrame(pane.Caption, (Control)pane.Window);
                 toolWindows[key] = pane;
             }
             return pane;
         }
     }
 
+    /// <summary>
+    /// Stands in for a Visual Studio window frame (IVsWindowFrame): a window that shows one
+    /// control. Closing it hides it, as closing a tool window does.
+    /// </summary>
+    public sealed class WindowFrame : Form, IVsWindowFrame
+    {
+        private bool activate = true;
+
+        public WindowFrame(string caption, Control content)
+        {
+            Text = caption;
+            ClientSize = new System.Drawing.Size(640, 420);
+            StartPosition = FormStartPosition.Manual;
+            // Docked below Visual Studio's main window, the first window opened.
+            if (Application.OpenForms.Count > 0)
+            {
+                Form main = Application.OpenForms[0];
+                Owner = main;
+                Location = new System.Drawing.Point(main.Left, main.Bottom);
+            }
+            content.Dock = DockStyle.Fill;
+            Controls.Add(content);
+        }
+
+        public int Show()
+        {
+            activate = true;
+            base.Show();
+            Activate();
+            return VSConstants.S_OK;
+        }
+
+        public int ShowNoActivate()
+        {
+            activate = false;
+            base.Show();
+            return VSConstants.S_OK;
+        }
+
+        protected override bool ShowWithoutActivation
+        {
+            get { return !activate; }
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
+    }
+
+    /// <summary>
+    /// Stands in for the managed package framework's ToolWindowPane.
+    /// </summary>
     public class ToolWindowPane : IServiceProvider
     {
         private IServiceProvider provider;
@@ -88,6 +160,10 @@ namespace Microsoft.VisualStudio.Shell
         }
     }
 
+    /// <summary>
+    /// Stands in for the managed package framework's DialogPage, a page of Tools > Options. The
+    /// options dialog reads Window, activates the page, applies it on OK and closes it.
+    /// </summary>
     public class DialogPage : Component
     {
         public class PageApplyEventArgs : EventArgs { }
@@ -102,6 +178,27 @@ namespace Microsoft.VisualStudio.Shell
         protected virtual void OnClosed(EventArgs e) { }
 
         protected virtual void OnApply(PageApplyEventArgs e) { }
+
+        // What the options dialog calls.
+        internal IWin32Window PageWindow
+        {
+            get { return Window; }
+        }
+
+        internal void Activate()
+        {
+            OnActivate(new CancelEventArgs());
+        }
+
+        internal void Apply()
+        {
+            OnApply(new PageApplyEventArgs());
+        }
+
+        internal void Close()
+        {
+            OnClosed(EventArgs.Empty);
+        }
     }
 
     public class OleMenuCommand : MenuCommand
@@ -109,11 +206,19 @@ namespace Microsoft.VisualStudio.Shell
         public OleMenuCommand(EventHandler invokeHandler, CommandID id) : base(invokeHandler, id) { }
     }
 
+    /// <summary>
+    /// Stands in for the managed package framework's OleMenuCommandService: commands are added
+    /// under their CommandID, and GlobalInvoke runs the one registered under an id.
+    /// </summary>
     public class OleMenuCommandService : MenuCommandService
     {
         public OleMenuCommandService(IServiceProvider serviceProvider) : base(serviceProvider) { }
     }
 
+    /// <summary>
+    /// Stands in for the managed package framework's SelectionContainer: the objects handed to
+    /// ITrackSelection.OnSelectChange, which the Properties window shows.
+    /// </summary>
     public class SelectionContainer
     {
         public ICollection SelectedObjects { get; set; }

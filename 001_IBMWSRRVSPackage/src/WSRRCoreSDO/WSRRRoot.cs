@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo", IsNullable=false)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class WSRR
+    {
+        private BaseObject[] artefactsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("artefacts")]
+        public BaseObject[] artefacts {
+            get {
+                return this.artefactsField;
+            }
+            set {
+                this.artefactsField = value;
+            }
+        }
+    }
+}

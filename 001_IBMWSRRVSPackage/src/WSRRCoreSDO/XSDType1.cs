@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+
+namespace IBM.WSRR.VSPackage.WSRRCoreSDO
+{
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SimpleTypeDefinition))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComplexTypeDefinition))]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="XSDType", Namespace="http://www.ibm.com/xmlns/prod/serviceregistry/6/0/sdo")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.832")]
+    public class XSDType1 : LogicalObject {
+    }
+}
