@@ -137,7 +137,6 @@ namespace WSRR.Tests
 
             Assert.Contains(typeof(WSRRSearchResultDialog), dialogs);
             TreeNode wsdls = tree.Nodes[WSRRProperties.SRView_Category_WSDL];
-            Console.Error.WriteLine("DBG dialogs " + string.Join(",", dialogs) + " nodes " + string.Join("|", wsdls.Nodes.Cast<TreeNode>().Select(n => n.Text)));
             return wsdls.Nodes.Cast<TreeNode>().First(node => node.Text.Contains("Hello.wsdl"));
         }
 

@@ -147,7 +147,7 @@ namespace VisualStudio.Host
         }
 
         /// <summary>
-        /// Tools > Options: the page's Window, activated; OK applies it, and closing the dialog
+        /// Tools > Options: the page's Window, activated when shown; OK applies it, and closing the dialog
         /// closes the page. The page object lives as long as the package.
         /// </summary>
         private void ShowOptions(ProvideOptionPageAttribute attribute)
@@ -163,7 +163,8 @@ namespace VisualStudio.Host
             {
                 dialog.Text = "Options - " + attribute.CategoryName + " - " + attribute.PageName;
                 Control pageControl = (Control)page.PageWindow;
-                page.Activate();
+                // The page is activated once it is shown, its window created.
+                dialog.Shown += delegate { page.Activate(); };
 
                 Button ok = new Button();
                 ok.Text = "OK";
