@@ -17,12 +17,14 @@ namespace WSRR.Tests
     /// <summary>
     /// Tools > Options > Locations: the page lists the locations of WSRR.xml, and the location
     /// form adds or edits one. Every test starts from an empty per-user folder and a fresh
-    /// WSRRLocations; the collection keeps other tests of WSRRLocations.INSTANCE apart.
+    /// WSRRLocations, and gives the package's folder back when done.
     /// </summary>
-    [Collection("WSRRLocations")]
     public class OptionsTests : IDisposable
     {
         private readonly string store = Path.Combine(Path.GetTempPath(), "wsrr-options-" + Guid.NewGuid().ToString("N"));
+
+        // The package's own store, given back afterwards to the tests that load the package.
+        private readonly string packageStore = WSRRPackage.usersWSRRStore;
 
         public OptionsTests()
         {
@@ -33,6 +35,11 @@ namespace WSRR.Tests
 
         public void Dispose()
         {
+            if (packageStore != null)
+            {
+                WSRRPackage.usersWSRRStore = packageStore;
+                WSRRLocations.INSTANCE = (WSRRLocations)Activator.CreateInstance(typeof(WSRRLocations), true);
+            }
             if (Directory.Exists(store))
             {
                 Directory.Delete(store, true);

@@ -77,6 +77,8 @@ namespace WSRR.Tests
         {
             this.registry = registry;
             host = new MainWindow(null, new string[0], registry.UserFolder);
+            // The locations keep the paths of the first store they saw: read them from this package's.
+            WSRRLocations.INSTANCE = (WSRRLocations)Activator.CreateInstance(typeof(WSRRLocations), true);
             host.Show();
         }
 

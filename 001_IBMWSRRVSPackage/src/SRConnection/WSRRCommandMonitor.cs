@@ -33,6 +33,7 @@ namespace IBM.WSRR.VSPackage.SRConnection
        
         private System.Windows.Forms.Control _parent;
         private bool _isCanceled;
+        private System.Threading.Thread _thread;
         /// <summary>
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
@@ -187,7 +188,11 @@ namespace IBM.WSRR.VSPackage.SRConnection
         /// </summary>
         public void Start(int tasks)
         {
+            // A restart after Stop waits for the previous dialog thread to leave its modal loop;
+            // showing the form again while that loop runs throws.
+            if (_thread != null) _thread.Join();
             System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadMethod));
+            _thread = t;
             t.Start(tasks);
             while (!IsHandleCreated) ;
           
@@ -276,7 +281,7 @@ namespace IBM.WSRR.VSPackage.SRConnection
         }
 
         /// <summary>
-        /// Runs on the dialog thread. ShowDialog blocks here until the form is hidden or closed.
+        /// Runs on the dialog thread. ShowDialog blocks here until Stop ends it.
         /// </summary>
         private void ThreadMethod(object data)
         {
@@ -300,7 +305,8 @@ namespace IBM.WSRR.VSPackage.SRConnection
         }
         private void _Hide()
         {
-            this.Hide();
+            // Ending the modal loop through DialogResult also enables again the windows it disabled.
+            this.DialogResult = DialogResult.OK;
         }
 
         private void cancelButton_Click(object sender, EventArgs e)

@@ -140,6 +140,7 @@ namespace IBM.WSRR.VSPackage.SRDialog
             // 
             // yesButton
             // 
+            this.yesButton.AutoSize = true;
             this.yesButton.Name = "yesButton";
             this.yesButton.Size = new System.Drawing.Size(75, 23);
             this.yesButton.TabIndex = 0;
@@ -148,6 +149,7 @@ namespace IBM.WSRR.VSPackage.SRDialog
             // 
             // yesAllButton
             // 
+            this.yesAllButton.AutoSize = true;
             this.yesAllButton.Name = "yesAllButton";
             this.yesAllButton.Size = new System.Drawing.Size(75, 23);
             this.yesAllButton.TabIndex = 1;
@@ -156,6 +158,7 @@ namespace IBM.WSRR.VSPackage.SRDialog
             // 
             // noButton
             // 
+            this.noButton.AutoSize = true;
             this.noButton.Name = "noButton";
             this.noButton.Size = new System.Drawing.Size(75, 23);
             this.noButton.TabIndex = 2;
@@ -164,6 +167,7 @@ namespace IBM.WSRR.VSPackage.SRDialog
             // 
             // noAllButton
             // 
+            this.noAllButton.AutoSize = true;
             this.noAllButton.Name = "noAllButton";
             this.noAllButton.Size = new System.Drawing.Size(75, 23);
             this.noAllButton.TabIndex = 3;
