@@ -1272,8 +1272,8 @@ namespace IBM.WSRR.VSPackage.SRView
 				if (uiShell != null)
 				{
 					Guid tWatch = new Guid("{EEFA5220-E298-11D0-8F78-00A0C9110057}");
-					// Looks up the Properties window without creating it, so toolFrame stays null
-					// if that window has never been opened.
+					// Flag 0x00080000 forces the creation of the Properties window if it has never
+					// been opened, so toolFrame is set.
 					uiShell.FindToolWindow(0x00080000u, ref tWatch, out toolFrame);
 				}
 			}
