@@ -40,6 +40,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 
 		private ImportDocument_UserControl _importPage;
         private bool _allSelected;
+        private bool _overwriteAll;
 		private bool _isRenamed = true;
         private string _commonLocationPath = "";
 
@@ -237,6 +238,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
                                 break;
                             case 1:
                                 _allSelected = true;
+                                _overwriteAll = true;
                                 generateOutputFile = true;
                                 break;
                             case 2:
@@ -255,9 +257,9 @@ namespace IBM.WSRR.VSPackage.SRWizard
                     }
                     else
                     {
-                        // _allSelected is set by both "overwrite all" (1) and "skip all" (3), and
-                        // this branch overwrites in either case.
-                        generateOutputFile = true;
+                        // _allSelected is set by both "overwrite all" (1) and "skip all" (3); only
+                        // the first overwrites.
+                        generateOutputFile = _overwriteAll;
                     }
                 }
                 else
