@@ -19,15 +19,6 @@ namespace RegistryServer
             "creationTimestamp", "lastModifiedBy", "location", "content", "classificationURIs",
             "userDefinedProperties" };
 
-        // The relationships that documents and modules always carry, empty when they have no
-        // targets: the client reads a missing one as not fetched yet.
-        private static readonly Dictionary<string, string[]> TypeRelationships = new Dictionary<string, string[]> {
-            { "WSDLDocument", new string[] { "importedWSDLs", "importedXSDs", "includedXSDs", "redefinedXSDs" } },
-            { "WSDLPreviewDocument", new string[] { "importedWSDLs", "importedXSDs", "includedXSDs", "redefinedXSDs" } },
-            { "XSDDocument", new string[] { "importedXSDs", "includedXSDs", "redefinedXSDs" } },
-            { "XSDPreviewDocument", new string[] { "importedXSDs", "includedXSDs", "redefinedXSDs" } },
-            { "SCAModule", new string[] { "moduleDocument", "importDocuments", "exportDocuments", "WSDLDocuments", "XSDDocuments" } } };
-
         private readonly Dictionary<string, XElement> _objects = new Dictionary<string, XElement>();
         private readonly List<string> _order = new List<string>();
 
@@ -68,7 +59,6 @@ namespace RegistryServer
             {
                 changed.Add(new XElement(content));
             }
-            AddTypeRelationships(changed);
             _objects[id] = changed;
         }
 
@@ -172,22 +162,9 @@ namespace RegistryServer
                 obj.SetAttributeValue("creationTimestamp", now);
                 obj.SetAttributeValue("lastModified", now);
                 obj.SetAttributeValue("lastModifiedBy", user);
-                AddTypeRelationships(obj);
                 string id = (string)obj.Attribute("bsrURI");
                 _objects[id] = obj;
                 _order.Add(id);
-            }
-        }
-
-        private static void AddTypeRelationships(XElement obj)
-        {
-            string[] relationships;
-            if (TypeRelationships.TryGetValue(TypeOf(obj), out relationships))
-            {
-                foreach (string relationship in relationships.Where(r => obj.Attribute(r) == null))
-                {
-                    obj.SetAttributeValue(relationship, "");
-                }
             }
         }
 

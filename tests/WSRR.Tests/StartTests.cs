@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -77,9 +78,19 @@ namespace WSRR.Tests
         {
             this.registry = registry;
             host = new MainWindow(null, new string[0], registry.UserFolder);
-            // The locations keep the paths of the first store they saw: read them from this package's.
-            WSRRLocations.INSTANCE = (WSRRLocations)Activator.CreateInstance(typeof(WSRRLocations), true);
+            ReadLocationsFromThePackagesStore();
             host.Show();
+        }
+
+        /// <summary>
+        /// The locations keep the paths of the first store they saw. A method of its own, called once
+        /// the package has set its store: Mono may run WSRRLocations' initializer when it compiles
+        /// a method that names it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ReadLocationsFromThePackagesStore()
+        {
+            WSRRLocations.INSTANCE = (WSRRLocations)Activator.CreateInstance(typeof(WSRRLocations), true);
         }
 
         public void Dispose()
