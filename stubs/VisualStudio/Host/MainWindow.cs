@@ -32,7 +32,8 @@ namespace VisualStudio.Host
         {
             Text = "Visual Studio";
             StartPosition = FormStartPosition.Manual;
-            Location = new System.Drawing.Point(0, 0);
+            // Low enough on the screen that dialogs centred on it stay on it.
+            Location = new System.Drawing.Point(0, 300);
             ClientSize = new System.Drawing.Size(980, 60);
             MainMenuStrip = menu;
             Controls.Add(menu);
