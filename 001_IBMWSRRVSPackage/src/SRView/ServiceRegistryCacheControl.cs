@@ -985,9 +985,9 @@ namespace IBM.WSRR.VSPackage.SRView
 			}
 				
 			bool success = true;
-			// An empty command array returns true without touching the status text, progress bar
-			// or monitor.
-			if (commands.Length > 0)
+			// A null or empty command array (a wizard finished with nothing to do) returns true
+			// without touching the status text, progress bar or monitor.
+			if ((commands != null) && (commands.Length > 0))
 			{
 				WSRRCommandMonitor monitor = new WSRRCommandMonitor(null, title, null, true);
 				try

@@ -365,7 +365,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
             if (baseObjectItem.Length > 1)
             {
                 _edit = false;
-                this.Text = @NLS.WSRRProperties.SRView_AddProperties;
+                this.Text = @NLS.WSRRProperties.SRView_AddClassifications;
                 _page1 = new WizardPage(this.wizardUserControl1, new ClassificationPage_Edit_UserControl(),
                                @NLS.WSRRProperties.SRWizard_AddEditClassificationSelectionPageAddPageTitle,
                                @NLS.WSRRProperties.SRWizard_AddEditClassificationSelectionPageAddPageDescription);
@@ -375,7 +375,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
             }
             else
             {
-                this.Text = @NLS.WSRRProperties.SRView_EditProperties;
+                this.Text = @NLS.WSRRProperties.SRView_EditClassifications;
                 _page1 = new WizardPage(this.wizardUserControl1, new ClassificationPage_Edit_UserControl(),
                                @NLS.WSRRProperties.SRWizard_AddEditClassificationSelectionPageEditPageTitle,
                                @NLS.WSRRProperties.SRWizard_AddEditClassificationSelectionPageEditPageDescription);
