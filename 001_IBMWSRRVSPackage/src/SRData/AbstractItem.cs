@@ -35,7 +35,7 @@ namespace IBM.WSRR.VSPackage.SRData
             this._isResolved = isResolved;
         }
 
-        public virtual ICollection GetChildBaseObjectItems()
+        public ICollection GetChildBaseObjectItems()
         {
             Resolve();
             return this._childBaseObjectItems;
@@ -78,14 +78,7 @@ namespace IBM.WSRR.VSPackage.SRData
             IDictionaryEnumerator relationships = WSObjectHelper.GetPredefinedRelationships(this._baseObject).GetEnumerator();
             while (relationships.MoveNext())
             {
-                foreach (string target in (string[])relationships.Value)
-                {
-                    BaseObject targetObject = (BaseObject)this._relevantEntities[target];
-                    if (targetObject != null)
-                    {
-                        childBaseObjectItems.Add(new BaseObjectItem(targetObject, this._relevantEntities));
-                    }
-                }
+                AddTargetItems(childBaseObjectItems, (string[])relationships.Value);
             }
 
             if (this._baseObject.userDefinedRelationships != null)
@@ -94,6 +87,22 @@ namespace IBM.WSRR.VSPackage.SRData
                 {
                     childRelationshipItems.Add(new RelationshipItem(relationship.name, this._baseObject,
                         WSObjectHelper.GetIdRefs(relationship.targets), this._relevantEntities));
+                }
+            }
+        }
+
+        /// <summary>
+        /// One object item per target found among the relevant entities, in the targets' order;
+        /// targets not in the graph are left out.
+        /// </summary>
+        protected void AddTargetItems(ArrayList childBaseObjectItems, string[] targets)
+        {
+            foreach (string target in targets)
+            {
+                BaseObject targetObject = (BaseObject)this._relevantEntities[target];
+                if (targetObject != null)
+                {
+                    childBaseObjectItems.Add(new BaseObjectItem(targetObject, this._relevantEntities));
                 }
             }
         }

@@ -94,18 +94,14 @@ namespace IBM.WSRR.VSPackage.SRData
         }
 
         /// <summary>
-        /// One object item per target found among the relevant entities, in the targets' order;
-        /// a relationship has no relationship items of its own.
+        /// One object item per target found among the relevant entities; a relationship has no
+        /// relationship items of its own.
         /// </summary>
         protected override void ResolveChildren(ArrayList childBaseObjectItems, ArrayList childRelationshipItems)
         {
-            for (int i = 0; i < GetTargetsCount(); i++)
+            if (this._targets != null)
             {
-                BaseObject target = (BaseObject)this._relevantEntities[this._targets[i]];
-                if (target != null)
-                {
-                    childBaseObjectItems.Add(new BaseObjectItem(target, this._relevantEntities));
-                }
+                AddTargetItems(childBaseObjectItems, this._targets);
             }
         }
     }

@@ -222,8 +222,8 @@ namespace IBM.WSRR.VSPackage.SRWizard
                 bool generateOutputFile;
                 if (File.Exists(newPath))
                 {
-                    // Once "to all" has been chosen, every later clash is overwritten without
-                    // asking.
+                    // Once "to all" has been chosen, every later clash follows that choice
+                    // without asking.
                     if (!_allSelected)
                     {
                         WSRRMessageBoxOverwrite theMBO = new WSRRMessageBoxOverwrite(WSRRProperties.SRWizard_ImportFromSRWizardOverwriteConfirmTitle, String.Format(WSRRProperties.SRWizard_ImportFromSRWizardOverwriteConfirmMessage, newPath));
