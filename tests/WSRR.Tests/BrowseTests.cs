@@ -10,11 +10,11 @@ namespace WSRR.Tests
     /// <summary>
     /// Browsing the Service Registry window's tree against the registry stand-in.
     /// </summary>
-    public class BrowseTests : IClassFixture<StartTests.Registry>
+    public class BrowseTests : IClassFixture<PackageTests.Registry>
     {
-        private readonly StartTests.Registry registry;
+        private readonly PackageTests.Registry registry;
 
-        public BrowseTests(StartTests.Registry registry)
+        public BrowseTests(PackageTests.Registry registry)
         {
             this.registry = registry;
         }

@@ -160,6 +160,32 @@ namespace WSRR.Tests
             dialog.Dispose();
         }
 
+        [Fact]
+        public void DeletedMiddleLocationLeavesTheListAndStaysGoneAfterReload()
+        {
+            foreach (string alias in new[] { "A", "B", "C" })
+            {
+                WSRRLocations.INSTANCE.addWsrrReference(alias, "http", "localhost", 9080, alias, false, "", "");
+            }
+            WSRRLocations.INSTANCE.DefaultAliasName = "A";
+            WSRRLocations.INSTANCE.save();
+            OptionsRoot page = new OptionsRoot();
+            Form dialog = Open(page);
+            DataGridView grid = Find<DataGridView>(dialog, "aliasTable");
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(row => "B".Equals(row.Cells[OptionsRootControl.COL_ALIAS_ALIASNAME].Value)).Selected = true;
+
+            Find<Button>(dialog, "buttonDelete").PerformClick();
+
+            string[] left = { "A", "C" };
+            Assert.Equal(left, Rows(dialog).Select(row => row[OptionsRootControl.COL_ALIAS_ALIASNAME]).OrderBy(alias => alias));
+            ApplyAndClose(page, dialog);
+            NewSession();
+            dialog = Open(new OptionsRoot());
+            Assert.Equal(left, Rows(dialog).Select(row => row[OptionsRootControl.COL_ALIAS_ALIASNAME]).OrderBy(alias => alias));
+            dialog.Dispose();
+        }
+
         [Theory]
         [InlineData("Test", "localhost", "9443", true)]
         [InlineData(" ", "localhost", "9443", false)]

@@ -897,7 +897,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
 
             relationshipsName.Text = WSRRProperties.Name;
             propertiesKey.Text = WSRRProperties.Key;
-            propertiesName.Text = WSRRProperties.Name;
+            propertiesName.Text = WSRRProperties.Value;
 			   			
 			// Loads the remembered entries. Values stored later by storeComboBoxNames appear only
 			// in controls created after that.

@@ -1179,6 +1179,9 @@ namespace IBM.WSRR.VSPackage.SRView
 				}				
 			}
 			
+			// Mono collapses no node without children, so a category that was expanded while
+			// empty is collapsed here, now that it holds its objects.
+			treeView1.CollapseAll();
 			treeView1.Sort();
 		}
 		private void addOrRefreshNode(System.Windows.Forms.TreeNode node, DataGraphType DGT)
@@ -1588,8 +1591,16 @@ namespace IBM.WSRR.VSPackage.SRView
 			{
 				foreach (TreeNode item in items)
 				{			
+					// An object already on the node's path is not expanded again: as in
+					// expandAllNonCycles, a relationship cycle would otherwise never end.
+					TreeNode ancestor = item.Parent;
+					while (ancestor != null && ancestor.Name != item.Name)
+					{
+						ancestor = ancestor.Parent;
+					}
+
 					// re-expand the nodes that were expanded before
-					if ( expandedItems.Contains(item.Name))
+					if ( expandedItems.Contains(item.Name) && ancestor == null)
 					{
 						retrieveChildrenNodes(item.Nodes);
 						

@@ -225,11 +225,11 @@ namespace IBM.WSRR.VSPackage.ToolsOptionsPages
             {
                 // The default row is skipped without any message, so the default location cannot
                 // be deleted. Every other selected row is removed from both WSRRLocations and the
-                // grid.
+                // table behind the grid.
                 if (rows[i].Cells[COL_ALIAS_DEFAULT].Value.Equals(""))
                 {
                     WSRRLocations.INSTANCE.removeWsrrReference((String)rows[i].Cells[COL_ALIAS_ALIASNAME].Value);
-                    aliasTable.Rows.Remove(rows[i]);
+                    ((DataTable)aliasTable.DataSource).Rows.Remove(((DataRowView)rows[i].DataBoundItem).Row);
                 }
             }
 

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IBM.WSRR.VSPackage.NLS;
+using IBM.WSRR.VSPackage.SRUtil;
+using IBM.WSRR.VSPackage.WSRRCoreSDO;
+using IBM.WSRR.VSPackage.WSRRLocationReferences;
+using Xunit;
+
+namespace WSRR.Tests
+{
+    /// <summary>
+    /// The Service Registry window's toolbar and right-click menu, over Orders.wsdl --uses-->
+    /// catalog.xml --partOf--> Orders.wsdl on the registry stand-in.
+    /// </summary>
+    public class TreeTests : PackageTests
+    {
+        private readonly TreeView tree;
+
+        public TreeTests(Registry registry) : base(registry)
+        {
+            WSDLDocument orders = new WSDLDocument();
+            orders.bsrURI = "_1";
+            orders.name = "Orders.wsdl";
+            WSObjectHelper.AddRelationship(orders, "uses", new[] { "_2" });
+            XMLDocument catalog = new XMLDocument();
+            catalog.bsrURI = "_2";
+            catalog.name = "catalog.xml";
+            WSObjectHelper.AddRelationship(catalog, "partOf", new[] { "_1" });
+            registry.Create(registry.Port, orders, catalog);
+            tree = OpenServiceRegistryWindow();
+        }
+
+        private TreeNode Orders()
+        {
+            return tree.Nodes[WSRRProperties.SRView_Category_WSDL].Nodes.Cast<TreeNode>().First(node => node.Text.StartsWith("Orders.wsdl"));
+        }
+
+        /// <summary>Each expanded node as the texts on its path.</summary>
+        private static List<string> Expanded(TreeNodeCollection nodes, string path = "")
+        {
+            List<string> expanded = new List<string>();
+            foreach (TreeNode node in nodes.Cast<TreeNode>().Where(n => n.IsExpanded))
+            {
+                expanded.Add(path + "/" + node.Text);
+                expanded.AddRange(Expanded(node.Nodes, path + "/" + node.Text));
+            }
+            return expanded;
+        }
+
+        [Fact]
+        public void ExpandAllStopsAtTheCycleAndShowingCheckBoxesKeepsThatState()
+        {
+            Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
+
+            Click(Button(tree, WSRRProperties.SRView_ExpandAll));
+
+            string orders = "/" + WSRRProperties.SRView_Category_WSDL + "/" + Orders().Text;
+            List<string> expanded = Expanded(tree.Nodes);
+            Assert.Contains(orders + "/uses/catalog.xml  [XMLDocument]/partOf", expanded);
+            Assert.DoesNotContain(orders + "/uses/catalog.xml  [XMLDocument]/partOf/" + Orders().Text, expanded);
+
+            Click(Button(tree, WSRRProperties.SRView_ShowHideCheckboxes));
+
+            Assert.True(tree.CheckBoxes);
+            Assert.Equal(expanded, Expanded(tree.Nodes));
+        }
+
+        [Fact]
+        public void ObjectsRetrievedIntoACategoryEmptiedWhileExpandedCanBeExpanded()
+        {
+            Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
+            tree.Nodes[WSRRProperties.SRView_Category_WSDL].Expand();
+
+            Click(Button(tree, WSRRProperties.SRView_RemoveAll));
+            Assert.All(tree.Nodes.Cast<TreeNode>(), category => Assert.Empty(category.Nodes));
+
+            Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
+            tree.Nodes[WSRRProperties.SRView_Category_WSDL].Expand();
+
+            Assert.NotEmpty(Orders().Nodes);
+        }
+
+        [Fact]
+        public void HideRelationshipsDropsTheRelationshipNodesAndShowBringsThemBack()
+        {
+            Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
+            Click(Button(tree, WSRRProperties.SRView_ExpandAll));
+            Assert.Equal(new[] { "uses" }, Orders().Nodes.Cast<TreeNode>().Select(node => node.Text));
+
+            Click(Button(tree, WSRRProperties.SRView_HideRels));
+            Assert.Empty(Orders().Nodes.Cast<TreeNode>().Where(node => node.Text == "uses"));
+
+            Click(Button(tree, WSRRProperties.SRView_ShowRels));
+            Assert.Equal(new[] { "uses" }, Orders().Nodes.Cast<TreeNode>().Select(node => node.Text));
+        }
+
+        [Fact]
+        public void ChoosingAnotherRegistrySendsTheNextRetrieveThereAndSavesIt()
+        {
+            int second = registry.Start();
+            WSDLDocument other = new WSDLDocument();
+            other.bsrURI = "_1";
+            other.name = "Second.wsdl";
+            registry.Create(second, other);
+            WSRRLocations.INSTANCE.addWsrrReference("second", "http", "localhost", second, "", false, "", "");
+
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0) });
+            ToolStripMenuItem choose = tree.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == WSRRProperties.SRView_ChooseWSRR);
+            Assert.Equal(new[] { "test", "second" }, choose.DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
+            choose.DropDownItems[1].PerformClick();
+            Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
+
+            Assert.Equal(new[] { "Second.wsdl  [WSDLDocument]" }, tree.Nodes[WSRRProperties.SRView_Category_WSDL].Nodes.Cast<TreeNode>().Select(node => node.Text));
+            WSRRLocations.INSTANCE = (WSRRLocations)System.Activator.CreateInstance(typeof(WSRRLocations), true);
+            WSRRLocations.INSTANCE.load();
+            Assert.Equal("second", WSRRLocations.INSTANCE.DefaultAliasName);
+        }
+    }
+}
