@@ -165,23 +165,27 @@ namespace WSRR.Tests
             List<Type> opened = new List<Type>();
             List<Form> handled = new List<Form>();
             Exception failure = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += delegate
+            EventHandler tick = null;
+            tick = delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired && !handled.Contains(f)).ToList())
                 {
                     handled.Add(form);
                     opened.Add(form.GetType());
                     int step = steps.FindIndex(s => s.Key.IsInstanceOfType(form));
+                    if (step < 0 || failure != null)
+                    {
+                        form.Close();
+                        continue;
+                    }
+                    Action<Form> action = steps[step].Value;
+                    steps.RemoveAt(step);
+                    // A timer runs no tick inside its own: the step's own dialogs need another.
+                    System.Windows.Forms.Timer nested = new System.Windows.Forms.Timer { Interval = 200 };
+                    nested.Tick += tick;
+                    nested.Start();
                     try
                     {
-                        if (step < 0 || failure != null)
-                        {
-                            form.Close();
-                            continue;
-                        }
-                        Action<Form> action = steps[step].Value;
-                        steps.RemoveAt(step);
                         action(form);
                     }
                     catch (Exception e)
@@ -189,8 +193,11 @@ namespace WSRR.Tests
                         failure = failure ?? e;
                         form.Close();
                     }
+                    nested.Dispose();
                 }
             };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += tick;
             timer.Start();
             item.PerformClick();
             timer.Stop();

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IBM.WSRR.VSPackage.NLS;
+using IBM.WSRR.VSPackage.SRSearch;
 using IBM.WSRR.VSPackage.SRUtil;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
 using IBM.WSRR.VSPackage.WSRRLocationReferences;
@@ -94,6 +95,40 @@ namespace WSRR.Tests
 
             Click(Button(tree, WSRRProperties.SRView_ShowRels));
             Assert.Equal(new[] { "uses" }, Orders().Nodes.Cast<TreeNode>().Select(node => node.Text));
+        }
+
+        /// <summary>
+        /// The search dialog's classification tree: systems and their root classes, a subclass
+        /// loaded when its class opens, and the class picked finds the objects classified by it.
+        /// </summary>
+        [Fact]
+        public void SearchByAClassPickedFromTheOntologyTreeFindsTheObjectsItClassifies()
+        {
+            WSDLDocument banked = new WSDLDocument();
+            banked.bsrURI = "_1";
+            banked.name = "Banked.wsdl";
+            WSObjectHelper.AddClassification(banked, "http://example.org/ontology/BusinessDomain#Banking");
+            registry.Create(registry.Port, banked);
+            When<WSRRSearchDialog>(search =>
+            {
+                Find<CheckBox>(search, "wsdlSearchCheckBox").Checked = true;
+                When<WSRRSearchAddOrEditClassificationDialog>(dialog =>
+                {
+                    TreeView ontology = Find<TreeView>(dialog, "classificationTreeView");
+                    Assert.Equal(new[] { "Business Domain", "Environment" }, ontology.Nodes.Cast<TreeNode>().Select(node => node.Text));
+                    TreeNode finance = ontology.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "Finance");
+                    ontology.Nodes[0].Expand();
+                    ontology.SelectedNode = finance.Nodes.Cast<TreeNode>().Single(node => node.Text == "Banking");
+                    Press(dialog, "addButton");
+                    Press(dialog, "okButton");
+                });
+                Press(search, "classificationsChooseButton");
+                Press(search, "searchButton");
+            });
+
+            Click(Button(tree, WSRRProperties.SRView_LaunchSearch));
+
+            Assert.Equal(new[] { "Banked.wsdl  [WSDLDocument]" }, tree.Nodes[WSRRProperties.SRView_Category_WSDL].Nodes.Cast<TreeNode>().Select(node => node.Text));
         }
 
         [Fact]
