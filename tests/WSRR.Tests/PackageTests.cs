@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -147,6 +148,14 @@ namespace WSRR.Tests
         {
             ToolStrip toolbar = tree.Parent.Controls.OfType<ToolStrip>().First(strip => !(strip is StatusStrip));
             return toolbar.Items.Cast<ToolStripItem>().Single(item => item.Text == text);
+        }
+
+        /// <summary>A right-click on the node, which fills the tree's menu for it; gives the menu's item with that text.</summary>
+        protected static ToolStripItem MenuItem(TreeView tree, TreeNode node, string text)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 1, node.Bounds.Y + 1, 0) });
+            return tree.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == text);
         }
 
         /// <summary>The next modal dialog of type T that a click opens is handed to the step, on its message loop.</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using IBM.WSRR.VSPackage.NLS;
@@ -136,9 +135,7 @@ namespace WSRR.Tests
             Click(Button(tree, WSRRProperties.SRView_RetrieveXSDs));
             TreeNode node = tree.Nodes[WSRRProperties.SRView_Category_XSD].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("shared.xsd"));
             tree.SelectedNode = node;
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 1, node.Bounds.Y + 1, 0) });
-            ToolStripItem import = tree.ContextMenuStrip.Items.Find("importDocumentMenuItem", false).Single();
+            ToolStripItem import = MenuItem(tree, node, WSRRProperties.SRView_ImportDocument);
             Action<ImportFromSRWizard> intoSchemas = wizard =>
             {
                 Find<TextBox>(wizard.GetPage(1).GetControl(), "folderTextBox").Text = @"App\schemas";

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IBM.WSRR.VSPackage.NLS;
 using IBM.WSRR.VSPackage.SRSearch;
@@ -141,9 +140,7 @@ namespace WSRR.Tests
             registry.Create(second, other);
             WSRRLocations.INSTANCE.addWsrrReference("second", "http", "localhost", second, "", false, "", "");
 
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0) });
-            ToolStripMenuItem choose = tree.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == WSRRProperties.SRView_ChooseWSRR);
+            ToolStripMenuItem choose = (ToolStripMenuItem)MenuItem(tree, tree.Nodes[0], WSRRProperties.SRView_ChooseWSRR);
             Assert.Equal(new[] { "test", "second" }, choose.DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
             choose.DropDownItems[1].PerformClick();
             Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
