@@ -58,6 +58,8 @@ namespace WSRR.Tests
                 wizard = w;
                 Control page = w.GetPage(1).GetControl();
                 TreeView ontology = Find<TreeView>(page, "classificationTreeView");
+                // The wizard loads the tree once the window manager activates it.
+                WaitFor(() => ontology.Nodes.Count > 0);
                 TreeNode domain = ontology.Nodes.Cast<TreeNode>().Single(node => node.Text == "Business Domain");
                 domain.Expand();
                 TreeNode finance = domain.Nodes.Cast<TreeNode>().Single(node => node.Text == "Finance");

@@ -172,6 +172,7 @@ namespace WSRR.Tests
         protected List<Type> Click(ToolStripItem item)
         {
             List<Type> opened = new List<Type>();
+            List<Form> seen = new List<Form>();
             List<Form> handled = new List<Form>();
             Exception failure = null;
             EventHandler tick = null;
@@ -179,6 +180,12 @@ namespace WSRR.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired && !handled.Contains(f)).ToList())
                 {
+                    // A dialog is handled a tick after it shows, once its own modal loop runs.
+                    if (!seen.Contains(form))
+                    {
+                        seen.Add(form);
+                        continue;
+                    }
                     handled.Add(form);
                     opened.Add(form.GetType());
                     int step = steps.FindIndex(s => s.Key.IsInstanceOfType(form));
@@ -215,6 +222,16 @@ namespace WSRR.Tests
                 ExceptionDispatchInfo.Capture(failure).Throw();
             }
             return opened;
+        }
+
+        /// <summary>Lets the messages run until the condition holds, as a user waits for a window to fill; ten seconds at most.</summary>
+        protected static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
         }
 
         protected static T Find<T>(Control root, string name) where T : Control
