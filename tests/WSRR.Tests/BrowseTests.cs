@@ -1,7 +1,5 @@
-using System.Collections;
 using System.Linq;
 using IBM.WSRR.VSPackage.SRData;
-using IBM.WSRR.VSPackage.SRUtil;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
 using Xunit;
 
@@ -32,13 +30,7 @@ namespace WSRR.Tests
             XSDDocument xsd = new XSDDocument();
             xsd.bsrURI = "_2";
             xsd.name = "Types.xsd";
-            Hashtable entities = new Hashtable();
-            entities[xsd.bsrURI] = xsd;
-            WSRRCoreSDOService service = new WSRRCoreSDOService();
-            service.Url = "http://localhost:" + registry.Port + "/WSRRCoreSDO/services/WSRRCoreSDOPort";
-            create request = new create();
-            request.datagraph = WSObjectHelper.ConvertToDataGraph(wsdl, entities);
-            DataGraphType graph = service.retrieve(service.create(request).createReturn);
+            DataGraphType graph = registry.Service(registry.Port).retrieve(registry.Create(registry.Port, wsdl, xsd));
 
             BaseObjectItem item = new BaseObjectItem(graph.WSRR.artefacts[0], graph.WSRR.artefacts);
 

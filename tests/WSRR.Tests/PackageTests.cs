@@ -119,7 +119,7 @@ namespace WSRR.Tests
         /// a method that names it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void ReadLocationsFromThePackagesStore()
+        protected static void ReadLocationsFromThePackagesStore()
         {
             WSRRLocations.INSTANCE = (WSRRLocations)Activator.CreateInstance(typeof(WSRRLocations), true);
             WSRRLocations.INSTANCE.load();

@@ -146,8 +146,7 @@ namespace WSRR.Tests
             Click(Button(tree, WSRRProperties.SRView_RetrieveWSDLs));
 
             Assert.Equal(new[] { "Second.wsdl  [WSDLDocument]" }, tree.Nodes[WSRRProperties.SRView_Category_WSDL].Nodes.Cast<TreeNode>().Select(node => node.Text));
-            WSRRLocations.INSTANCE = (WSRRLocations)System.Activator.CreateInstance(typeof(WSRRLocations), true);
-            WSRRLocations.INSTANCE.load();
+            ReadLocationsFromThePackagesStore();
             Assert.Equal("second", WSRRLocations.INSTANCE.DefaultAliasName);
         }
     }
