@@ -143,7 +143,15 @@ namespace WSRR.Tests
             };
             string imported = Path.Combine(solution, "App", "schemas", "shared.xsd");
 
-            When(intoSchemas);
+            When<ImportFromSRWizard>(wizard =>
+            {
+                Control page = wizard.GetPage(1).GetControl();
+                Find<TextBox>(page, "filenameTextBox").Text = "a/b.xsd";
+                Find<TextBox>(page, "folderTextBox").Text = @"App\schemas";
+                Assert.False(Find<Button>(wizard, "finishButton").Enabled);
+                Find<TextBox>(page, "filenameTextBox").Text = "shared.xsd";
+                Press(wizard, "finishButton");
+            });
             Click(import);
             Assert.Equal(shared.content, File.ReadAllBytes(imported));
 
@@ -152,6 +160,51 @@ namespace WSRR.Tests
             When<WSRRMessageBoxOverwrite>(prompt => Press(prompt, "noButton"));
             Assert.Contains(typeof(WSRRMessageBoxOverwrite), Click(import));
             Assert.Equal("local copy", File.ReadAllText(imported));
+        }
+
+        [Fact]
+        public void ImportWithDependentsRecreatesTheFolderStructureAndNoToAllKeepsEveryLocalCopy()
+        {
+            XSDDocument main = new XSDDocument();
+            main.bsrURI = "_1";
+            main.name = "main.xsd";
+            main.location = "a/b/../../c/main.xsd";
+            main.importedXSDs = "_2";
+            main.content = Encoding.UTF8.GetBytes("<schema xmlns='http://www.w3.org/2001/XMLSchema' targetNamespace='urn:main'/>");
+            XSDDocument dependent = new XSDDocument();
+            dependent.bsrURI = "_2";
+            dependent.name = "dependent.xsd";
+            dependent.location = "c/dependent.xsd";
+            dependent.content = Encoding.UTF8.GetBytes("<schema xmlns='http://www.w3.org/2001/XMLSchema' targetNamespace='urn:dependent'/>");
+            registry.Create(registry.Port, main, dependent);
+            TreeView tree = OpenServiceRegistryWindow();
+            Click(Button(tree, WSRRProperties.SRView_RetrieveXSDs));
+            TreeNode node = tree.Nodes[WSRRProperties.SRView_Category_XSD].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("main.xsd"));
+            tree.SelectedNode = node;
+            ToolStripItem import = MenuItem(tree, node, WSRRProperties.SRView_ImportDocument);
+            Action<ImportFromSRWizard> withTheStructure = wizard =>
+            {
+                Control page = wizard.GetPage(1).GetControl();
+                Find<TextBox>(page, "folderTextBox").Text = @"App\schemas";
+                Find<CheckBox>(page, "dependentCheckBox").Checked = true;
+                Find<CheckBox>(page, "folderStructureCheckBox").Checked = true;
+                Press(wizard, "finishButton");
+            };
+            string folder = Path.Combine(solution, "App", "schemas", "c");
+
+            When(withTheStructure);
+            Click(import);
+            Assert.Equal(main.content, File.ReadAllBytes(Path.Combine(folder, "main.xsd")));
+            Assert.Equal(dependent.content, File.ReadAllBytes(Path.Combine(folder, "dependent.xsd")));
+            Assert.False(Directory.Exists(Path.Combine(solution, "App", "schemas", "a", "b", "c")));
+
+            File.WriteAllText(Path.Combine(folder, "main.xsd"), "local main");
+            File.WriteAllText(Path.Combine(folder, "dependent.xsd"), "local dependent");
+            When(withTheStructure);
+            When<WSRRMessageBoxOverwrite>(prompt => Press(prompt, "noAllButton"));
+            Assert.Single(Click(import), typeof(WSRRMessageBoxOverwrite));
+            Assert.Equal("local main", File.ReadAllText(Path.Combine(folder, "main.xsd")));
+            Assert.Equal("local dependent", File.ReadAllText(Path.Combine(folder, "dependent.xsd")));
         }
     }
 }

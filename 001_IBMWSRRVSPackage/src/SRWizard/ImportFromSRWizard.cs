@@ -324,6 +324,9 @@ namespace IBM.WSRR.VSPackage.SRWizard
             }
             
             String retVal = "";
+            // Only the part that this location shares with the prefix is cut: a document reached
+            // through a generic object was left out of the prefix and may not start with it.
+            common = getCommonChars(common, fullLocation);
             // The last separator must lie at or after the end of the common prefix, or Substring
             // would get a negative length.
             if (lastIndexOfSlash != -1 && lastIndexOfSlash >= common.Length)
@@ -390,6 +393,9 @@ namespace IBM.WSRR.VSPackage.SRWizard
                     {
                         currentProjectItems = parents[index1 - 1];
                     }
+                    // index1 follows the depth, one up now, so the next ".." goes to this folder's
+                    // parent and not back to the folder just left.
+                    index1 = Math.Max(index1 - 2, -1);
                 }
                 else
                 {

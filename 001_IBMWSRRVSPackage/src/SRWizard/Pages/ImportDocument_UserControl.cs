@@ -466,7 +466,8 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
 		{
 		    char[] invalidChars = Path.GetInvalidFileNameChars();
 		    
-			return filename.IndexOfAny(invalidChars) < 0;
+			// An empty name is no file name either.
+			return filename.Trim().Length > 0 && filename.IndexOfAny(invalidChars) < 0;
 		}
 		
 		private bool isValidPath(string path)
@@ -484,6 +485,21 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
         /// </summary>
         private void validatedFolderAndFileName()
         {
+            // Each handler checks only its own field, so the other one is checked again here:
+            // Finish comes back only when both are valid.
+            if (!isValidFilename(filenameTextBox.Text))
+            {
+                errorLabel.Text = NLS.WSRRProperties.SRWizard_SelectImportLocationPageInvalidFilename;
+                _page.GetWizard().EnableFinish(false);
+                return;
+            }
+            if (!isValidPath(folderTextBox.Text))
+            {
+                errorLabel.Text = NLS.WSRRProperties.SRWizard_SelectImportLocationPageInvalidPathname;
+                _page.GetWizard().EnableFinish(false);
+                return;
+            }
+
             bool isProject = false;
             
             foreach (TreeNode node in projectsTreeView.Nodes)
