@@ -249,14 +249,18 @@ namespace IBM.WSRR.VSPackage
         #region IOleCommandTarget Members
 
         /// <summary>
-        /// Only the menu text is supplied; command flags are not changed. Queries for several
-        /// commands at once in this group receive the generic menu text. All other groups return
-        /// S_OK without touching prgCmds.
+        /// The commands of this group are supported and enabled, and get their menu text. Queries
+        /// for several commands at once in this group receive the generic menu text. Any other
+        /// group is unknown here.
         /// </summary>
         int IOleCommandTarget.QueryStatus(ref Guid pguidCmdGroup, uint cCmds, OLECMD[] prgCmds, IntPtr pCmdText)
         {
             if (pguidCmdGroup == GuidList.guidWSRRPackageCmdSet)
             {                
+                for (int i = 0; i < cCmds; i++)
+                {
+                    prgCmds[i].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
+                }
                 if (cCmds == 1 && prgCmds[0].cmdID == 256)
                 {
                     SetText(pCmdText, WSRRProperties.Menu_LaunchServiceRegistryWindow);                    
@@ -278,17 +282,21 @@ namespace IBM.WSRR.VSPackage
                     return VSConstants.S_OK;                    
                 }
             }
-            return VSConstants.S_OK;
+            return (int)Microsoft.VisualStudio.OLE.Interop.Constants.OLECMDERR_E_UNKNOWNGROUP;
         }
 
         /// <summary>
-        /// Writes text straight into the caller's OLECMDTEXT buffer. pCmdTextInt must not be zero,
-        /// or PtrToStructure fails. Text is cut to cwBuf-1 chars to leave room for the terminating
+        /// Writes text straight into the caller's OLECMDTEXT buffer; a zero pointer means the
+        /// shell asked for status without a text buffer, so there is nothing to fill. Text is cut to cwBuf-1 chars to leave room for the terminating
         /// null. For a cwBuf of 10 and a 20-char name, 9 chars are copied, a null goes at byte
         /// offset 18, and cwActual becomes 10.
         /// </summary>
         private void SetText(IntPtr pCmdTextInt, String text)
         {
+            if (pCmdTextInt == IntPtr.Zero)
+            {
+                return;
+            }
             OLECMDTEXT pCmdText = (OLECMDTEXT)Marshal.PtrToStructure(pCmdTextInt, typeof(OLECMDTEXT));
             char[] name = text.ToCharArray();
             IntPtr pText = ((IntPtr)Marshal.OffsetOf(typeof(OLECMDTEXT), "rgwz"));

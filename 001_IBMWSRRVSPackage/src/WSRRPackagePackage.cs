@@ -153,7 +153,7 @@ namespace IBM.WSRR.VSPackage
       if (null != mcs)
       {
         // Create the command for the tool window
-        CommandID wsrrWindowCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, 257);
+        CommandID wsrrWindowCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, 256);
         MenuCommand wsrrWindowMenuItem = new MenuCommand(ShowWSRRWindow, wsrrWindowCommandID);
         mcs.AddCommand(wsrrWindowMenuItem);
 
@@ -270,8 +270,12 @@ namespace IBM.WSRR.VSPackage
     int IOleCommandTarget.QueryStatus(ref System.Guid pguidCmdGroup, uint cCmds, OLECMD[] prgCmds, IntPtr pCmdText)
     {
       // Text is set only when exactly one command is queried; any other count or command id in
-      // this group gets the Service Registry menu label. No command flags are changed here.
+      // this group gets the Service Registry menu label. The group's commands are supported and
+      // enabled.
       if (pguidCmdGroup == GuidList.guidWSRRPackageCmdSet) {
+        for (int i = 0; i < cCmds; i++) {
+          prgCmds[i].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
+        }
         // These ids must match the ones registered in Initialize and the command table.
         if (cCmds == 1 && prgCmds[0].cmdID == 256) {
           SetText(pCmdText, IBM.WSRR.VSPackage.NLS.WSRRProperties.Menu_LaunchServiceRegistryWindow);
@@ -287,8 +291,8 @@ namespace IBM.WSRR.VSPackage
           return VSConstants.S_OK;
         }
       }
-      // Commands outside this package's group are also answered with S_OK and left unchanged.
-      return VSConstants.S_OK;
+      // Commands outside this package's group are not this package's to answer.
+      return (int)Microsoft.VisualStudio.OLE.Interop.Constants.OLECMDERR_E_UNKNOWNGROUP;
     }
 
     private void SetText(IntPtr pCmdTextInt, string text) {

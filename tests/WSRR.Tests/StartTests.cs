@@ -8,6 +8,8 @@ using IBM.WSRR.VSPackage;
 using IBM.WSRR.VSPackage.NLS;
 using IBM.WSRR.VSPackage.SRSearch;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
+using Microsoft.VisualStudio;
+using Microsoft.VisualStudio.OLE.Interop;
 using Xunit;
 
 namespace WSRR.Tests
@@ -46,6 +48,20 @@ namespace WSRR.Tests
             Assert.Equal(
                 new[] { WSRRProperties.Menu_LaunchServiceRegistryWindow, WSRRProperties.Menu_PublishAsDocument, WSRRProperties.Menu_PublishAsCollection },
                 PackageMenu().DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
+            Assert.All(PackageMenu().DropDownItems.Cast<ToolStripItem>(), item => Assert.True(item.Enabled));
+        }
+
+        [Fact]
+        public void CommandStatusIsAnsweredWithoutATextBufferAndOtherGroupsAreUnknown()
+        {
+            IOleCommandTarget package = host.Package;
+            Guid group = GuidList.guidWSRRPackageCmdSet;
+            OLECMD[] commands = { new OLECMD { cmdID = PkgCmdIDList.cmdidWSRRPublishFiles } };
+
+            Assert.Equal(VSConstants.S_OK, package.QueryStatus(ref group, 1, commands, IntPtr.Zero));
+            Assert.Equal((uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED), commands[0].cmdf);
+            Guid other = Guid.NewGuid();
+            Assert.Equal(Microsoft.VisualStudio.OLE.Interop.Constants.OLECMDERR_E_UNKNOWNGROUP, package.QueryStatus(ref other, 1, commands, IntPtr.Zero));
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stands in for Visual Studio's main window with WSRRPackage loaded: it creates the package,
 // sites it (which initializes it), builds the package's menu from its command table with the
-// labels the package gives through IOleCommandTarget.QueryStatus, routes a click to the
+// labels and enabled state the package gives through IOleCommandTarget.QueryStatus, routes a click to the
 // MenuCommand registered under that id, opens the ProvideOptionPage page from Tools > Options
 // and shows IVsInstalledProduct in Help > About. It checks no load key: it has none.
 using System;
@@ -103,7 +103,8 @@ namespace VisualStudio.Host
 
                 Guid group = (Guid)guids[element.GetAttribute("guid")];
                 uint id = (uint)ids[key];
-                string label = QueryText(group, id);
+                uint flags;
+                string label = QueryText(group, id, out flags);
                 if (label == null)
                 {
                     label = element.SelectSingleNode("v:Strings/v:ButtonText", ns).InnerText;
@@ -116,14 +117,15 @@ namespace VisualStudio.Host
                 else
                 {
                     CommandID command = new CommandID(group, (int)id);
+                    item.Enabled = (flags & (uint)OLECMDF.OLECMDF_ENABLED) != 0;
                     item.Click += delegate { services.CommandService.GlobalInvoke(command); };
                 }
                 parentItems.Add(item);
             }
         }
 
-        /// <summary>Asks the package for a command's text, in an OLECMDTEXT buffer of unmanaged memory.</summary>
-        private string QueryText(Guid group, uint id)
+        /// <summary>Asks the package for a command's text, in an OLECMDTEXT buffer of unmanaged memory, and its flags.</summary>
+        private string QueryText(Guid group, uint id, out uint flags)
         {
             int textOffset = Marshal.OffsetOf(typeof(OLECMDTEXT), "rgwz").ToInt32();
             int actualOffset = Marshal.OffsetOf(typeof(OLECMDTEXT), "cwActual").ToInt32();
@@ -138,6 +140,7 @@ namespace VisualStudio.Host
                 OLECMD[] commands = new OLECMD[] { new OLECMD() };
                 commands[0].cmdID = id;
                 ErrorHandler.ThrowOnFailure(((IOleCommandTarget)package).QueryStatus(ref group, 1, commands, buffer));
+                flags = commands[0].cmdf;
                 int actual = Marshal.ReadInt32(buffer, actualOffset);
                 return actual == 0 ? null : Marshal.PtrToStringUni(new IntPtr(buffer.ToInt64() + textOffset), actual - 1);
             }

@@ -25,6 +25,18 @@ namespace Microsoft.VisualStudio
 
 namespace Microsoft.VisualStudio.OLE.Interop
 {
+    [Flags]
+    public enum OLECMDF
+    {
+        OLECMDF_SUPPORTED = 1,
+        OLECMDF_ENABLED = 2
+    }
+
+    public static class Constants
+    {
+        public const int OLECMDERR_E_UNKNOWNGROUP = unchecked((int)0x80040104);
+    }
+
     [StructLayout(LayoutKind.Sequential)]
     public struct OLECMD
     {
