@@ -102,7 +102,7 @@ namespace WSRR.Tests
             Find<TextBox>(form, "portTextBox").Text = port;
             Find<ComboBox>(form, "secureComboBox").SelectedIndex = 1;
             Find<TextBox>(form, "userIdTextBox").Text = "tester";
-            Find<TextBox>(form, "passwordTextBox").Text = "secretpw";
+            Find<TextBox>(form, "passwordTextBox").Text = "sécretpw";
             return form;
         }
 
@@ -131,12 +131,12 @@ namespace WSRR.Tests
 
             string xml = File.ReadAllText(Path.Combine(store, "Options", "WSRR.xml"));
             Assert.Contains("aliasName=\"Test\"", xml);
-            Assert.DoesNotContain("secretpw", xml);
+            Assert.DoesNotContain("sécretpw", xml);
 
             NewSession();
             dialog = Open(new OptionsRoot());
             Assert.Contains(new[] { "", "Test", "https://localhost:9443/", "Test server" }, Rows(dialog));
-            Assert.Equal(new[] { "tester", "secretpw" }, WSRRLocations.INSTANCE.getUserIdAndPassword("Test"));
+            Assert.Equal(new[] { "tester", "sécretpw" }, WSRRLocations.INSTANCE.getUserIdAndPassword("Test"));
             dialog.Dispose();
         }
 
@@ -208,9 +208,9 @@ namespace WSRR.Tests
 
         [Theory]
         [InlineData("A", "6.1", "<host>localhost</host>", "9080", "A", 1)]
-        [InlineData("A", "5.0", "<host>localhost</host>", "9080", "A", 0)]
-        [InlineData("A", "6.1", "", "9080", "A", 0)]
-        [InlineData("A", "6.1", "<host>localhost</host>", "0", "A", 0)]
+        [InlineData("A", "5.0", "<host>localhost</host>", "9080", null, 0)]
+        [InlineData("A", "6.1", "", "9080", null, 0)]
+        [InlineData("A", "6.1", "<host>localhost</host>", "0", null, 0)]
         [InlineData("B", "6.1", "<host>localhost</host>", "9080", null, 0)]
         public void StoredLocationIsReadOnlyWhenCompleteAndItsDefaultIsKnown(string defaultAlias, string version, string host, string port, string expectedDefault, int expectedCount)
         {

@@ -38,7 +38,10 @@ namespace IBM.WSRR.VSPackage.SRUtil
                     RijndaelCSP.CreateEncryptor(rijnKey, rijnIV),
                     CryptoStreamMode.Write);
 
-                cs.Write(Encoding.ASCII.GetBytes(decryptedPassword), 0, decryptedPassword.Length);
+                // UTF-8, so a character outside ASCII comes back as itself; an ASCII password gives
+                // the same bytes as before.
+                byte[] passwordBytes = Encoding.UTF8.GetBytes(decryptedPassword);
+                cs.Write(passwordBytes, 0, passwordBytes.Length);
                 cs.Close(); // need to close, so it pads output to block size with PKCS #7 padding
                 return Convert.ToBase64String(encrypted.ToArray());
             }
@@ -68,7 +71,7 @@ namespace IBM.WSRR.VSPackage.SRUtil
 
                 cs.Write(decodedPassword, 0, decodedPassword.Length);
                 cs.Close();
-                return Encoding.ASCII.GetString(decrypted.ToArray());
+                return Encoding.UTF8.GetString(decrypted.ToArray());
             }
             else
             {

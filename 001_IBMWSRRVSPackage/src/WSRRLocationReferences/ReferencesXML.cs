@@ -162,7 +162,7 @@ namespace IBM.WSRR.VSPackage.WSRRLocationReferences
 					// handler below does not catch.
 					defaultAlias = defaultAliasAttr.Value;
 
-					// Stays false unless some reference carries the default alias; if it stays
+					// Stays false unless a kept reference carries the default alias; if it stays
 					// false, every parsed reference is discarded.
 					bool matchedAlias = false;
 
@@ -180,12 +180,6 @@ namespace IBM.WSRR.VSPackage.WSRRLocationReferences
 							    {
 								    XmlNode aliasNameAttr = wsrrReferenceNode.Attributes.GetNamedItem(wsrrRefAttrAliasName);
 								    String aliasName = aliasNameAttr.Value;
-								    // A reference can set matchedAlias even when it is later
-								    // dropped for an unsupported version or missing elements.
-								    if(defaultAlias.Equals(aliasName))
-								    {
-									    matchedAlias = true;
-								    }
 
                                     XmlNode versionAttr = wsrrReferenceNode.Attributes.GetNamedItem(wsrrRefAttrVersion);
 
@@ -263,6 +257,12 @@ namespace IBM.WSRR.VSPackage.WSRRLocationReferences
 									    // Duplicate aliases are not checked; each valid reference
 									    // is appended in document order.
 									    wsrrReferences.Add(new WSRRReference(aliasName, protocol, host, port, description, securityEnabled, userId, password));
+									    // Only a kept reference matches the default alias; one
+									    // dropped for its version or missing elements does not.
+									    if(defaultAlias.Equals(aliasName))
+									    {
+										    matchedAlias = true;
+									    }
 								    }
 								    else
 								    {
