@@ -73,15 +73,18 @@ namespace WSRRPackageSetupCustomAction
                 {
                     if (key != null)
                     {
-                        // If the value is missing, GetValue returns null and ToString throws; the
-                        // catch below swallows it, so the 9.0 lookup is skipped too.
-                        string path = key.GetValue("EnvironmentPath").ToString();
+                        // A missing value gives an empty path, so this version is skipped and the
+                        // 9.0 lookup still runs.
+                        string path = Convert.ToString(key.GetValue("EnvironmentPath"));
                         if (!String.IsNullOrEmpty(path))
                         {
                             startInfo.FileName = path;
                             // Process.Start returns without waiting, so Install or Uninstall
-                            // finishes while setup may still be running.
-                            Process.Start(startInfo);
+                            // finishes while setup may still be running; only the handle is
+                            // released here.
+                            using (Process.Start(startInfo))
+                            {
+                            }
                         }
                     }
                 }
@@ -91,13 +94,15 @@ namespace WSRRPackageSetupCustomAction
                 {
                     if (key != null)
                     {
-                        string path = key.GetValue("EnvironmentPath").ToString();
+                        string path = Convert.ToString(key.GetValue("EnvironmentPath"));
                         if (!String.IsNullOrEmpty(path))
                         {
                             startInfo.FileName = path;
                             // startInfo is shared with the 8.0 call; only FileName changes between
                             // the two launches.
-                            Process.Start(startInfo);
+                            using (Process.Start(startInfo))
+                            {
+                            }
                         }
                     }
                 }

@@ -24,8 +24,9 @@ namespace IBM.WSRR.VSPackage.SRConnection
 
         public void Put(String ontologyUri, Object value)
         {
-            // Hashtable.Add throws on a uri already present, so callers must Get first or Clear.
-            this.classifications.Add(ontologyUri, value);
+            // A uri already present takes the new value, as an empty system list does when it is
+            // looked up again.
+            this.classifications[ontologyUri] = value;
         }
 
         public void Clear()

@@ -171,6 +171,11 @@ namespace IBM.WSRR.VSPackage.SRConnection
 						}
 					}
 				}
+				else
+				{
+					// Any other operation is not cached and runs as it is.
+					result = base.Execute(command);
+				}
 			}
 			else
 			{

@@ -211,6 +211,12 @@ namespace IBM.WSRR.VSPackage.SRProperties
 					{
 						targetIdRefs = new string[0];
 					}
+					// A relationship with no targets still gets a row, with an empty value, as a
+					// predefined one does.
+					if (targetIdRefs.Length == 0)
+					{
+						AddUserDefinedRelationships(wsroUserDefinedRel.name, "", "userdefined relationships; "+wsroUserDefinedRel.name);
+					}
 					for (int i = 0; i < targetIdRefs.Length; i++)
 					{
 						// Each target gets its own entry under the same relationship name,

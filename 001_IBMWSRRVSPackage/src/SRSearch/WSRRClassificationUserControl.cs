@@ -487,9 +487,9 @@ namespace IBM.WSRR.VSPackage.SRSearch
 
         private void classificationTreeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            // Only leaves add on double click; a double click on a parent node expands or
-            // collapses it instead.
-            if (e.Node.Nodes.Count == 0)
+            // Only leaves add on double click, and only while Add is enabled (not for a class
+            // already listed); a double click on a parent node expands or collapses it instead.
+            if (e.Node.Nodes.Count == 0 && this.addButton.Enabled)
             {
                 this.addButton_Click(sender, e);
             }
@@ -501,6 +501,10 @@ namespace IBM.WSRR.VSPackage.SRSearch
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing)
+            {
+                this._imageList.Dispose();
             }
             base.Dispose(disposing);
         }

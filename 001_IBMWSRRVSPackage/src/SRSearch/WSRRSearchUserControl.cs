@@ -103,6 +103,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
 				{
 					components.Dispose();
 				}
+				_imageList.Dispose();
 			}
 			base.Dispose( disposing );
 		}

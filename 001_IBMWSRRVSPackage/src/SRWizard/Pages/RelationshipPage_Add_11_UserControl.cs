@@ -117,8 +117,13 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
 
 		public bool OnActiveEvent()
 		{
-			// Next stays disabled until validateName accepts a name.
+			// Next stays disabled until validateName accepts a name; a name entered before going
+			// Back is checked again here, as it gets no text change.
 			this._page.GetWizard().EnableNext(false);
+			if (this.relationshipTextBox.Text.Length > 0)
+			{
+				this.validateName();
+			}
 			return true;
 		}
 

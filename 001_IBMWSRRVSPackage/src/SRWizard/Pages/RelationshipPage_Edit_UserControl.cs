@@ -365,6 +365,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
                 listViewItem.Tag = relationshipItem;
                 this.relationshipListView.Items.Add(listViewItem);
             }
+            wizard.Dispose();
         }
 
         /// <summary>
