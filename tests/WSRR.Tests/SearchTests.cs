@@ -6,6 +6,7 @@ using IBM.WSRR.VSPackage.NLS;
 using IBM.WSRR.VSPackage.SRConnection;
 using IBM.WSRR.VSPackage.SRSearch;
 using IBM.WSRR.VSPackage.WSRRCoreSDO;
+using IBM.WSRR.VSPackage.WSRR_Ontology_Port;
 using Xunit;
 
 namespace WSRR.Tests
@@ -39,6 +40,22 @@ namespace WSRR.Tests
             Assert.Equal("executeQuery", commands[0].GetOperationName());
             GraphQuery query = (GraphQuery)((DataGraphType)commands[0].GetArguments()[0]).WSRR.artefacts[0];
             Assert.Equal("/WSRR/WSDLDocument[@name='Foo' and @color='red']", query.queryExpression);
+        }
+
+        /// <summary>
+        /// A registry without classification systems leaves an empty list in the cache, and the
+        /// next lookup stores what it gets again.
+        /// </summary>
+        [Fact]
+        public void ClassificationCacheTakesANewValueForAKeyItHolds()
+        {
+            ClassificationCache cache = new ClassificationCache();
+            OntologySystem[] systems = { new OntologySystem() };
+
+            cache.Put("ClassificationSystems", new OntologySystem[0]);
+            cache.Put("ClassificationSystems", systems);
+
+            Assert.Same(systems, cache.Get("ClassificationSystems"));
         }
 
         [Theory]
