@@ -62,6 +62,19 @@ namespace WSRR.Tests
             return (hits ?? new DataGraphType[0]).Select(hit => hit.WSRR.artefacts[0]).ToList();
         }
 
+        /// <summary>
+        /// Retrieves all XSDs into the Service Registry window and selects the one with that name;
+        /// gives its menu's Import Document item.
+        /// </summary>
+        private ToolStripItem ImportDocumentItem(string name)
+        {
+            TreeView tree = OpenServiceRegistryWindow();
+            Click(Button(tree, WSRRProperties.SRView_RetrieveXSDs));
+            TreeNode node = tree.Nodes[WSRRProperties.SRView_Category_XSD].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith(name));
+            tree.SelectedNode = node;
+            return MenuItem(tree, node, WSRRProperties.SRView_ImportDocument);
+        }
+
         [Fact]
         public void PublishAsDocumentCreatesEachSelectedFileWithItsTypeTheGridsAttributesAndItsContent()
         {
@@ -131,11 +144,7 @@ namespace WSRR.Tests
             shared.location = "shared.xsd";
             shared.content = Encoding.UTF8.GetBytes("<schema xmlns='http://www.w3.org/2001/XMLSchema' targetNamespace='urn:shared'/>");
             registry.Create(registry.Port, shared);
-            TreeView tree = OpenServiceRegistryWindow();
-            Click(Button(tree, WSRRProperties.SRView_RetrieveXSDs));
-            TreeNode node = tree.Nodes[WSRRProperties.SRView_Category_XSD].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("shared.xsd"));
-            tree.SelectedNode = node;
-            ToolStripItem import = MenuItem(tree, node, WSRRProperties.SRView_ImportDocument);
+            ToolStripItem import = ImportDocumentItem("shared.xsd");
             Action<ImportFromSRWizard> intoSchemas = wizard =>
             {
                 Find<TextBox>(wizard.GetPage(1).GetControl(), "folderTextBox").Text = @"App\schemas";
@@ -177,11 +186,7 @@ namespace WSRR.Tests
             dependent.location = "c/dependent.xsd";
             dependent.content = Encoding.UTF8.GetBytes("<schema xmlns='http://www.w3.org/2001/XMLSchema' targetNamespace='urn:dependent'/>");
             registry.Create(registry.Port, main, dependent);
-            TreeView tree = OpenServiceRegistryWindow();
-            Click(Button(tree, WSRRProperties.SRView_RetrieveXSDs));
-            TreeNode node = tree.Nodes[WSRRProperties.SRView_Category_XSD].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("main.xsd"));
-            tree.SelectedNode = node;
-            ToolStripItem import = MenuItem(tree, node, WSRRProperties.SRView_ImportDocument);
+            ToolStripItem import = ImportDocumentItem("main.xsd");
             Action<ImportFromSRWizard> withTheStructure = wizard =>
             {
                 Control page = wizard.GetPage(1).GetControl();
