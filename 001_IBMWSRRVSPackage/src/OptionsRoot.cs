@@ -17,7 +17,7 @@ namespace IBM.WSRR.VSPackage
     /// This DialogPage subclass is used to encapsulate WSRR package-wide options, such
     /// as the location references to WSRR istances.
     /// </summary>
-    [System.Runtime.InteropServices.Guid("130DFABC-A251-48f6-A8D3-38F8E8AF8014")]
+    [System.Runtime.InteropServices.Guid(OptionsRoot.GuidOptionsRoot)]
     public class OptionsRoot : DialogPage
     {
 

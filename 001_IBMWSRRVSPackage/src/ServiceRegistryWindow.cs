@@ -10,7 +10,7 @@ namespace IBM.WSRR.VSPackage
     /// <summary>
     ///     This class implements a tool window.
     /// </summary>
-    [Guid("83f5a161-c4e4-4748-857f-ca7907ade849")]
+    [Guid(GuidList.guidWSRRPackageWindowString)]
     public class ServiceRegistryWindow : ToolWindowPane
     {
 

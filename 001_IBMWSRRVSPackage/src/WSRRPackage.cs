@@ -49,7 +49,7 @@ namespace IBM.WSRR.VSPackage
     // In order be loaded inside Visual Studio in a machine that has not the VS SDK installed, 
     // the package must be registered as VSPackage in the used VS hive.
     [DefaultRegistryRoot(@"Software\\Microsoft\\VisualStudio\\8.0")]
-    [Guid("2408f465-56b9-4957-8305-9e6ba9ab4ea1")]
+    [Guid(GuidList.guidWSRRPackagePkgString)]
     public sealed class WSRRPackage : Package, IVsInstalledProduct, IOleCommandTarget
     {
 
@@ -109,21 +109,21 @@ namespace IBM.WSRR.VSPackage
             usersWSRRStore = Path.Combine(this.UserLocalDataPath, "WSRR");
             // Add our command handlers for menu (commands must exist in the .vsct file)
             OleMenuCommandService mcs = GetService(typeof(IMenuCommandService)) as OleMenuCommandService;
-            // Command IDs 256, 261 and 262 must match the IDs used in QueryStatus below.
+            // The command IDs must match the IDs used in QueryStatus below.
             if (null != mcs)
             {
                 //Launch WSRR
-                CommandID launchWSRRCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, 256);
+                CommandID launchWSRRCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRWindowTool);
                 OleMenuCommand launchWSRRMenuItem = new OleMenuCommand(new EventHandler(ShowWSRRWindow), launchWSRRCmdId);
                 mcs.AddCommand(launchWSRRMenuItem);
 
                 //Add File as content or Add File as Document
-                CommandID publishFileCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, 261);
+                CommandID publishFileCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRPublishFiles);
                 OleMenuCommand publishFileMenuItem = new OleMenuCommand(new EventHandler(PublishFileCallback), publishFileCmdId);
                 mcs.AddCommand(publishFileMenuItem);
 
                 //Add File as Base object or  add file as a collection
-                CommandID publishCollectionCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, 262);
+                CommandID publishCollectionCmdId = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRPublishCollection);
                 OleMenuCommand publishCollectionMenuItem = new OleMenuCommand(new EventHandler(PublishCollectionCallback), publishCollectionCmdId);
                 mcs.AddCommand(publishCollectionMenuItem);
             }
@@ -140,14 +140,14 @@ namespace IBM.WSRR.VSPackage
             DialogResult userChoice = sr.ShowDialog();
             if (userChoice == DialogResult.OK)
             {
-                ServiceRegistryWindow h = ShowWSRRWindow();
-                if (h != null)
+                ServiceRegistryWindow window = ShowWSRRWindow();
+                if (window != null)
                 {              
                     ArrayList list = new ArrayList();
                     // On success, list is filled with identifiers of the created documents. Each
                     // one is then retrieved so the results appear in the window.
-                    bool type = h.GetControl().ExecuteCommands(sr.GetCommands(), WSRRProperties.DocumentCreate, list);
-                    if (type == true)
+                    bool succeeded = window.GetControl().ExecuteCommands(sr.GetCommands(), WSRRProperties.DocumentCreate, list);
+                    if (succeeded == true)
                     {
                         WSRRCommand[] commandList = new WSRRCommand[list.Count];
                         for (int i = 0; i < list.Count; i++)
@@ -158,11 +158,11 @@ namespace IBM.WSRR.VSPackage
                             command.SetArguments(new Object[] { list[i] });
                             commandList[i] = command;
                         }
-                        h.GetControl().ExecuteQueryCommands(commandList, WSRRProperties.SRSearch_DialogResult, new ArrayList());
+                        window.GetControl().ExecuteQueryCommands(commandList, WSRRProperties.SRSearch_DialogResult, new ArrayList());
                     }
                     else
                     {
-                        MessageBox.Show(h.GetControl(), WSRRProperties.SR_PUTS_FAILURE + h.GetControl().GetErrorMessage(), WSRRProperties.SR_PUTS_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(window.GetControl(), WSRRProperties.SR_PUTS_FAILURE + window.GetControl().GetErrorMessage(), WSRRProperties.SR_PUTS_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -181,12 +181,12 @@ namespace IBM.WSRR.VSPackage
                 userChoice = createCollection.ShowDialog();
                 if (userChoice == DialogResult.OK)
                 {
-                    // Unlike PublishFileCallback, this does not check h for null. ShowWSRRWindow
+                    // Unlike PublishFileCallback, this does not check window for null. ShowWSRRWindow
                     // either returns a window or throws.
-                    ServiceRegistryWindow h = ShowWSRRWindow();
+                    ServiceRegistryWindow window = ShowWSRRWindow();
                     ArrayList results = new ArrayList();
-                    bool type = h.GetControl().ExecuteCommands(createCollection.GetCommands(), WSRRProperties.SR_CREATE_COLLECTION_ACTION, results);
-                    if (type == true)
+                    bool succeeded = window.GetControl().ExecuteCommands(createCollection.GetCommands(), WSRRProperties.SR_CREATE_COLLECTION_ACTION, results);
+                    if (succeeded == true)
                     {
                         // A single result means a new collection was made; only that collection is
                         // retrieved and shown. Any other count still reports success.
@@ -195,13 +195,13 @@ namespace IBM.WSRR.VSPackage
                             WSRRCommand command = new WSRRCommand(WSRRProperties.SRCommand_QueryObject);
                             command.SetOperationName("retrieve");
                             command.SetArguments(new Object[] { results[0].ToString() });
-                            h.GetControl().ExecuteRetrieveCommands(new WSRRCommand[] { command });
+                            window.GetControl().ExecuteRetrieveCommands(new WSRRCommand[] { command });
                         }
-                        MessageBox.Show(h.GetControl(), WSRRProperties.SR_UPDATE_COLLECTION_SUCCESS, WSRRProperties.SR_CREATE_COLLECTION_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(window.GetControl(), WSRRProperties.SR_UPDATE_COLLECTION_SUCCESS, WSRRProperties.SR_CREATE_COLLECTION_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(h.GetControl(), WSRRProperties.SR_UPDATE_COLLECTION_FAILURE + h.GetControl().GetErrorMessage(), WSRRProperties.SR_CREATE_COLLECTION_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(window.GetControl(), WSRRProperties.SR_UPDATE_COLLECTION_FAILURE + window.GetControl().GetErrorMessage(), WSRRProperties.SR_CREATE_COLLECTION_ACTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -261,17 +261,17 @@ namespace IBM.WSRR.VSPackage
                 {
                     prgCmds[i].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
                 }
-                if (cCmds == 1 && prgCmds[0].cmdID == 256)
+                if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRWindowTool)
                 {
                     SetText(pCmdText, WSRRProperties.Menu_LaunchServiceRegistryWindow);                    
                     return VSConstants.S_OK;
                 }                
-                else if (cCmds == 1 && prgCmds[0].cmdID == 261)
+                else if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRPublishFiles)
                 {
                     SetText(pCmdText, WSRRProperties.Menu_PublishAsDocument); 
                     return VSConstants.S_OK;
                 }
-                else if (cCmds == 1 && prgCmds[0].cmdID == 262)
+                else if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRPublishCollection)
                 {
                     SetText(pCmdText, WSRRProperties.Menu_PublishAsCollection);                   
                     return VSConstants.S_OK;                    
@@ -299,8 +299,8 @@ namespace IBM.WSRR.VSPackage
             }
             OLECMDTEXT pCmdText = (OLECMDTEXT)Marshal.PtrToStructure(pCmdTextInt, typeof(OLECMDTEXT));
             char[] name = text.ToCharArray();
-            IntPtr pText = ((IntPtr)Marshal.OffsetOf(typeof(OLECMDTEXT), "rgwz"));
-            IntPtr pCount = (IntPtr)Marshal.OffsetOf(typeof(OLECMDTEXT), "cwActual");
+            IntPtr pText = Marshal.OffsetOf(typeof(OLECMDTEXT), "rgwz");
+            IntPtr pCount = Marshal.OffsetOf(typeof(OLECMDTEXT), "cwActual");
             int chars = Math.Min((Int32)pCmdText.cwBuf - 1, name.Length);
             Marshal.Copy(name, 0, (IntPtr)((long)pCmdTextInt + (long)pText), chars);
             Marshal.WriteInt16((IntPtr)((long)pCmdTextInt + (long)pText + (chars * 2)), 0); 

@@ -153,18 +153,18 @@ namespace IBM.WSRR.VSPackage
       if (null != mcs)
       {
         // Create the command for the tool window
-        CommandID wsrrWindowCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, 256);
+        CommandID wsrrWindowCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRWindowTool);
         MenuCommand wsrrWindowMenuItem = new MenuCommand(ShowWSRRWindow, wsrrWindowCommandID);
         mcs.AddCommand(wsrrWindowMenuItem);
 
 
-        CommandID publishFileCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, 261);
+        CommandID publishFileCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRPublishFiles);
         OleMenuCommand publishFileMenuItem = new OleMenuCommand(new EventHandler(PublishFileCallback), publishFileCommandID);
-        ((MenuCommandService)mcs).AddCommand(publishFileMenuItem);
+        mcs.AddCommand(publishFileMenuItem);
 
-        CommandID publishCollectionCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, 262);
+        CommandID publishCollectionCommandID = new CommandID(GuidList.guidWSRRPackageCmdSet, (int)PkgCmdIDList.cmdidWSRRPublishCollection);
         OleMenuCommand publishCollectionMenuItem = new OleMenuCommand(new EventHandler(PublishCollectionCallback), publishCollectionCommandID);
-        ((MenuCommandService)mcs).AddCommand(publishCollectionMenuItem);
+        mcs.AddCommand(publishCollectionMenuItem);
       }
       WSRRTrace.exit(CLASS_NAME, method);
     }
@@ -277,13 +277,13 @@ namespace IBM.WSRR.VSPackage
           prgCmds[i].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
         }
         // These ids must match the ones registered in Initialize and the command table.
-        if (cCmds == 1 && prgCmds[0].cmdID == 256) {
+        if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRWindowTool) {
           SetText(pCmdText, IBM.WSRR.VSPackage.NLS.WSRRProperties.Menu_LaunchServiceRegistryWindow);
           return VSConstants.S_OK;
-        } else if (cCmds == 1 && prgCmds[0].cmdID == 261) {
+        } else if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRPublishFiles) {
            SetText(pCmdText, IBM.WSRR.VSPackage.NLS.WSRRProperties.Menu_PublishAsDocument);
            return VSConstants.S_OK;
-        } else if (cCmds == 1 && prgCmds[0].cmdID == 262) {
+        } else if (cCmds == 1 && prgCmds[0].cmdID == PkgCmdIDList.cmdidWSRRPublishCollection) {
            SetText(pCmdText, IBM.WSRR.VSPackage.NLS.WSRRProperties.Menu_PublishAsCollection);
            return VSConstants.S_OK;
         } else {
