@@ -73,19 +73,19 @@ namespace IBM.WSRR.VSPackage.SRConnection
             }
             else if (command.GetOperationName().Equals("update"))
             {
-                update update1 = new update();
-                update1.datagraph = (DataGraphType)command.GetArguments()[0];
-                returnValue = _wsrrCoreSDOService.update(update1);
+                update updateRequest = new update();
+                updateRequest.datagraph = (DataGraphType)command.GetArguments()[0];
+                returnValue = _wsrrCoreSDOService.update(updateRequest);
             }
             else if (command.GetOperationName().Equals("create"))
             {
-                create create1 = new create();
-                create1.datagraph = (DataGraphType)command.GetArguments()[0];
-                createResponse createResponse1;
-                createResponse1 = _wsrrCoreSDOService.create(create1);
+                create createRequest = new create();
+                createRequest.datagraph = (DataGraphType)command.GetArguments()[0];
+                createResponse response;
+                response = _wsrrCoreSDOService.create(createRequest);
                 // Only the create response's return value is passed back, not the response
                 // wrapper.
-                returnValue = createResponse1.createReturn;
+                returnValue = response.createReturn;
             }
             else if (command.GetOperationName().Equals("retrieve"))
             {
@@ -125,8 +125,7 @@ namespace IBM.WSRR.VSPackage.SRConnection
                 string pwd = useridPwd[1];
                 NetworkCredential credential = new NetworkCredential(userid, pwd);
                 Uri uri = new Uri(protocol.Url);
-                ICredentials cache = credential.GetCredential(uri, "Basic");
-                protocol.Credentials = cache;
+                protocol.Credentials = credential.GetCredential(uri, "Basic");
                 protocol.PreAuthenticate = true;
             }
         }
@@ -134,7 +133,7 @@ namespace IBM.WSRR.VSPackage.SRConnection
         /// <summary>
         /// Accepts a certificate only when no chain, name or availability error was reported.
         /// </summary>
-        private static bool CertificateValidationHandler(object sender2, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+        private static bool CertificateValidationHandler(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
@@ -153,7 +152,7 @@ namespace IBM.WSRR.VSPackage.SRConnection
             {
                 string wsrrUrl = WSRRLocations.INSTANCE.getProtocolHostPortForAliasName(WSRRLocations.INSTANCE.DefaultAliasName);
                 _wsrrCoreSDOService = new WSRRCoreSDOService();
-                _wsrrCoreSDOService.Url = wsrrUrl + "WSRRCoreSDO/services/WSRRCoreSDOPort";
+                _wsrrCoreSDOService.Url = wsrrUrl + Constants.WSRR_CORE_URI;
                 setSecurity(_wsrrCoreSDOService);
             }
         }

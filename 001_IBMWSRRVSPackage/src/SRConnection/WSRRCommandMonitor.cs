@@ -191,9 +191,9 @@ namespace IBM.WSRR.VSPackage.SRConnection
             // A restart after Stop waits for the previous dialog thread to leave its modal loop;
             // showing the form again while that loop runs throws.
             if (_thread != null) _thread.Join();
-            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadMethod));
-            _thread = t;
-            t.Start(tasks);
+            System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadMethod));
+            _thread = thread;
+            thread.Start(tasks);
             while (!IsHandleCreated) ;
           
         }

@@ -12,12 +12,11 @@ namespace IBM.WSRR.VSPackage.SRConnection
 			// alias changes.
 			if (this._wsrrOntologyService == null)
 			{
-				string protocalHostPortForAliasName = WSRRLocations.INSTANCE.getProtocolHostPortForAliasName(WSRRLocations.INSTANCE.DefaultAliasName);
+				string protocolHostPort = WSRRLocations.INSTANCE.getProtocolHostPortForAliasName(WSRRLocations.INSTANCE.DefaultAliasName);
 				this._wsrrOntologyService = new WSRR_Ontology_Service();
 				// The path is appended without a separator, so the host and port string has to end
 				// with "/".
-				this._wsrrOntologyService.Url = string.Concat(protocalHostPortForAliasName, "WSRROntologyWS/services/WSRR_Onto" +
-                    "logy_Port");
+				this._wsrrOntologyService.Url = string.Concat(protocolHostPort, Constants.WSRR_ONTOLOGY_URI);
 				this.setSecurity(this._wsrrOntologyService);
 			}
 		}

@@ -99,7 +99,7 @@ namespace IBM.WSRR.VSPackage.SRUtil
 
             for (int i = 0; i < segments.Length; i++)
             {
-			        String name = (string)segments[i];
+			        String name = segments[i];
 
                 //-----------------------------------------------
                 // ignore marker for current "directory"

@@ -315,8 +315,8 @@ namespace IBM.WSRR.VSPackage.WSRRLocationReferences
             if (wsRef != null && wsRef.SecurityEnabled)
             {
                 idPass = new String[2];
-                idPass[0] = wsRef.UserId;
-                idPass[1] = wsRef.Password;
+                idPass[USER_ID] = wsRef.UserId;
+                idPass[PASSWORD] = wsRef.Password;
             }
             return idPass;
         }
