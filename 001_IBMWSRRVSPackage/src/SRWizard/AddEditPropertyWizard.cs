@@ -90,7 +90,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 
             // The caller's array is kept as is, not copied, and GetBaseObjectItem hands the same
             // array back.
-            _baseObjectItem = (Object []) baseObjectItem;
+            _baseObjectItem = baseObjectItem;
 
             if (baseObjectItem.Length > 1)
             {
@@ -358,7 +358,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
         {
             InitializeComponent();
 
-            _baseObjectItem = (Object []) baseObjectItem;
+            _baseObjectItem = baseObjectItem;
 
             this.Text = @NLS.WSRRProperties.SRView_EditClassifications;
 
@@ -535,7 +535,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
         /// </summary>
         private void AddEditClassificationWizard_Activated(object sender, EventArgs e)
         {
-            ((ClassificationPage_Edit_UserControl)_page1.GetControl()).SetClassicationView();
+            ((ClassificationPage_Edit_UserControl)_page1.GetControl()).SetClassificationView();
         }
     }
 }

@@ -82,7 +82,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 
             try
             {
-                ArrayList commandsList = new ArrayList();
+                ArrayList dataGraphList = new ArrayList();
                 // Nothing is built in add mode with no items. In that case _commands is never
                 // assigned, and GetCommands returns null rather than an empty array.
                 if (_edit || _relationships.Length > 0)
@@ -140,7 +140,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
                             {
                                 // Edit mode rebuilds the whole relationship set. The object's
                                 // relationships are dropped here, and every page item is then
-                                // added back at line 134, so names the user removed do not
+                                // added back below, so names the user removed do not
                                 // survive.
                                 baseObject.userDefinedRelationships = null;
                             }
@@ -171,13 +171,13 @@ namespace IBM.WSRR.VSPackage.SRWizard
                                 {
                                     // Add mode keeps the object's other relationships. Only those
                                     // named by a page item are replaced, and only when their
-                                    // targets differ. A name the object lacks is added at line
-                                    // 166.
+                                    // targets differ. A name the object lacks is added in the
+                                    // else branch below.
                                     string[] targets = WSObjectHelper.GetRelationshipTargets(baseObject, relationshipItem.GetName());
                                     if (targets != null)
                                     {
                                         // Equal targets leave this relationship untouched.
-                                        // Modified is still set at line 176, so in add mode every
+                                        // Modified is still set below, so in add mode every
                                         // object with at least one item gets a command.
                                         if (!ParseUtils.StringArraysMatch(targets, relationshipItem.GetTargets()))
                                         {
@@ -210,11 +210,11 @@ namespace IBM.WSRR.VSPackage.SRWizard
                             }
                             // Emits an update even when no relationship items remain. This branch
                             // is reached with an empty list only in edit mode. There the object's
-                            // relationships were cleared at line 124, so the command writes back
+                            // relationships were cleared above, so the command writes back
                             // an object with no user-defined relationships.
                             if (modified || _relationships.Length == 0)
                             {
-                                commandsList.Add(WSObjectHelper.ConvertToDataGraph(baseObject, relevantEntities));
+                                dataGraphList.Add(WSObjectHelper.ConvertToDataGraph(baseObject, relevantEntities));
                                 // After the update is queued, the item's cached properties are
                                 // dropped and it is marked unresolved, so its data is fetched
                                 // again rather than shown stale.
@@ -225,12 +225,12 @@ namespace IBM.WSRR.VSPackage.SRWizard
                     }
                     // Sized to the number of objects that produced a data graph, which may be
                     // fewer than the objects passed in.
-                    _commands = new WSRRCommand[commandsList.Count];
-                    if (commandsList.Count > 0)
+                    _commands = new WSRRCommand[dataGraphList.Count];
+                    if (dataGraphList.Count > 0)
                     {
-                        DataGraphType[] dataGraphs = new DataGraphType[commandsList.Count];
+                        DataGraphType[] dataGraphs = new DataGraphType[dataGraphList.Count];
                         int index = 0;
-                        foreach (DataGraphType dataGraphType in commandsList)
+                        foreach (DataGraphType dataGraphType in dataGraphList)
                         {
                             dataGraphs[index] = dataGraphType;
                             string title = string.Format(WSRRProperties.SRCommand_UpdateRelationships, ((BaseObjectItem)_baseObjectItem[index]).GetName());

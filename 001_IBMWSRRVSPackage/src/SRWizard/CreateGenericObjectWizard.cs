@@ -108,8 +108,8 @@ namespace IBM.WSRR.VSPackage.SRWizard {
                 if (generic is GenericObject) {
                     // If building the object throws InvalidPropertyException, no create command is
                     // made, even when some properties or relationships were already added.
-                    PropertyItem[] uDPItems = ((PropertyPage_Edit_UserControl)(_page2.GetControl())).GetPropertiesItems();
-                    foreach (PropertyItem item in uDPItems) {
+                    PropertyItem[] propertyItems = ((PropertyPage_Edit_UserControl)(_page2.GetControl())).GetPropertiesItems();
+                    foreach (PropertyItem item in propertyItems) {
                         WSObjectHelper.AddProperty(generic, item.GetKey(), item.GetValue());
                     }
                     RelationshipItem[] relationshipItems = ((RelationshipPage_Edit_UserControl)(_page3.GetControl())).GetRelationshipsItems();
@@ -189,10 +189,10 @@ namespace IBM.WSRR.VSPackage.SRWizard {
         /// Argument of this event.
         /// </param>
         private void CreateGenericObjectWizard_Activated(object sender, EventArgs e) {
-            CollectionPage_Edit_UserControl business = (CollectionPage_Edit_UserControl)(_page1.GetControl());
+            CollectionPage_Edit_UserControl control = (CollectionPage_Edit_UserControl)(_page1.GetControl());
             // Activated fires every time the form regains focus, not only when it is first shown,
             // so OnFocusEvent runs repeatedly.
-            business.OnFocusEvent();
+            control.OnFocusEvent();
         }
 
         #endregion

@@ -47,7 +47,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 			this._dte = dte;
 			if (this._dte != null)
 			{
-				ArrayList arrayLists = new ArrayList();
+				ArrayList documentItems = new ArrayList();
 				// Only two project-item kinds become documents; every other selected item, and any
 				// selection without a ProjectItem, is skipped.
 				foreach (EnvDTE.SelectedItem selectedItem in ((EnvDTE._DTE)dte).SelectedItems)
@@ -65,58 +65,58 @@ namespace IBM.WSRR.VSPackage.SRWizard
 						string fullName = selectedItem.ProjectItem.ContainingProject.FullName;
 						// Cutting at the last backslash drops the project file name and leaves its
 						// directory as the base path.
-						int num = fullName.LastIndexOf('\\');
-						arrayLists.Add(new DocumentItem(selectedItem.ProjectItem.get_FileNames(0), fullName.Substring(0, num)));
+						int lastSeparator = fullName.LastIndexOf('\\');
+						documentItems.Add(new DocumentItem(selectedItem.ProjectItem.get_FileNames(0), fullName.Substring(0, lastSeparator)));
 					}
 					else
 					{
 						// For this kind, the file is taken to sit beside the solution file, so its
 						// path is the solution directory plus the item name.
-						string fullName1 = ((EnvDTE._Solution)((EnvDTE._DTE)dte).Solution).FullName;
-						int num1 = fullName1.LastIndexOf('\\');
-						fullName1 = fullName1.Substring(0, num1);
-						arrayLists.Add(new DocumentItem(string.Concat(fullName1, "\\", selectedItem.Name), fullName1.Substring(0, num1)));
+						string solutionPath = ((EnvDTE._Solution)((EnvDTE._DTE)dte).Solution).FullName;
+						int lastSeparator = solutionPath.LastIndexOf('\\');
+						solutionPath = solutionPath.Substring(0, lastSeparator);
+						documentItems.Add(new DocumentItem(string.Concat(solutionPath, "\\", selectedItem.Name), solutionPath.Substring(0, lastSeparator)));
 					}
 				}
-				this._documents = (DocumentItem[])arrayLists.ToArray(typeof(DocumentItem));
+				this._documents = (DocumentItem[])documentItems.ToArray(typeof(DocumentItem));
 			}
-			string sRWizardCreateNewDocumentsInSRWizardTitle = string.Empty;
-			string empty = string.Empty;
-			string sRWizardCreateNewDocumentsInSRWizardDescription = string.Empty;
+			string title = string.Empty;
+			string heading = string.Empty;
+			string description = string.Empty;
 			if (isPublishDocument)
 			{
 				// Zero or one document both use the single-document texts.
-				if ((int)this._documents.Length <= 1)
+				if (this._documents.Length <= 1)
 				{
-					sRWizardCreateNewDocumentsInSRWizardTitle = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardTitleOneDoc;
-					empty = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardHeadingOneDoc;
-					sRWizardCreateNewDocumentsInSRWizardDescription = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardDescriptionOneDoc;
+					title = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardTitleOneDoc;
+					heading = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardHeadingOneDoc;
+					description = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardDescriptionOneDoc;
 				}
 				else
 				{
-					sRWizardCreateNewDocumentsInSRWizardTitle = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardTitle;
-					empty = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardHeading;
-					sRWizardCreateNewDocumentsInSRWizardDescription = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardDescription;
+					title = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardTitle;
+					heading = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardHeading;
+					description = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardDescription;
 				}
 			}
-			else if ((int)this._documents.Length <= 1)
+			else if (this._documents.Length <= 1)
 			{
-				sRWizardCreateNewDocumentsInSRWizardTitle = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareTitleOneDoc;
-				empty = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareHeadingOneDoc;
-				sRWizardCreateNewDocumentsInSRWizardDescription = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareDescriptionOneDoc;
+				title = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareTitleOneDoc;
+				heading = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareHeadingOneDoc;
+				description = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareDescriptionOneDoc;
 			}
 			else
 			{
-				sRWizardCreateNewDocumentsInSRWizardTitle = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareTitle;
-				empty = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareHeading;
-				sRWizardCreateNewDocumentsInSRWizardDescription = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareDescription;
+				title = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareTitle;
+				heading = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareHeading;
+				description = WSRRProperties.SRWizard_CreateNewDocumentsInSRWizardPrepareDescription;
 			}
 			// The page gets the same array, so edits made on the page show up in the DocumentItem
 			// objects read in PerformFinish.
 			this._createPage = new CreateNewDocuments_UserControl(this._documents);
-			this._page1 = new WizardPage(this.wizardUserControl1, this._createPage, empty, sRWizardCreateNewDocumentsInSRWizardDescription);
+			this._page1 = new WizardPage(this.wizardUserControl1, this._createPage, heading, description);
 			this.wizardUserControl1.Pages.Add(this._page1);
-			this.Text = sRWizardCreateNewDocumentsInSRWizardTitle;
+			this.Text = title;
 		}
 
 		public void PerformFinish()
@@ -125,58 +125,56 @@ namespace IBM.WSRR.VSPackage.SRWizard
 			{
 				// Index-aligned with _documents: slot i holds the document built from
 				// _documents[i].
-				this._newDocuments = new BaseObjectItem[(int)this._documents.Length];
-				for (int i = 0; i < (int)this._documents.Length; i++)
+				this._newDocuments = new BaseObjectItem[this._documents.Length];
+				for (int i = 0; i < this._documents.Length; i++)
 				{
 					DocumentItem documentItem = this._documents[i];
 					string fileType = documentItem.FileType;
 					this._newDocuments[i] = this.createNewDocument(documentItem);
-					Document bsrURI = (Document)this._newDocuments[i].GetBaseObject();
+					Document document = (Document)this._newDocuments[i].GetBaseObject();
 					// This gives a local id that is unique within the batch: the first document
 					// gets "_1", the third "_3". It must be set before the Add below, because it
 					// is the map key.
-					bsrURI.bsrURI = string.Concat("_", i + 1);
-					this._newDocuments[i].GetRelevantEntities().Add(bsrURI.bsrURI, bsrURI);
-					bsrURI.name = documentItem.Name;
+					document.bsrURI = string.Concat("_", i + 1);
+					this._newDocuments[i].GetRelevantEntities().Add(document.bsrURI, document);
+					document.name = documentItem.Name;
 					// Blank fields are left unset on the document rather than sent as empty
 					// values.
 					if (ParseUtils.notBlank(documentItem.RelativePath))
 					{
 						// The location is stored with forward slashes, for example "schemas\a.xsd"
 						// becomes "schemas/a.xsd".
-						bsrURI.location = documentItem.RelativePath.Replace("\\", "/");
+						document.location = documentItem.RelativePath.Replace("\\", "/");
 					}
 					if (ParseUtils.notBlank(documentItem.NameSpace))
 					{
-						bsrURI.@namespace = documentItem.NameSpace;
+						document.@namespace = documentItem.NameSpace;
 					}
 					if (ParseUtils.notBlank(documentItem.Description))
 					{
-						bsrURI.description = documentItem.Description;
+						document.description = documentItem.Description;
 					}
 					if (ParseUtils.notBlank(documentItem.Version))
 					{
-						bsrURI.version = documentItem.Version;
+						document.version = documentItem.Version;
 					}
 				}
 				// Commands are built only when publishing. In prepare mode _command stays null, so
 				// GetCommands returns null.
 				if (this._isPublishDocument)
 				{
-					this._command = new WSRRCommand[(int)this._newDocuments.Length];
-					int num = 0;
+					this._command = new WSRRCommand[this._newDocuments.Length];
+					int commandIndex = 0;
 					BaseObjectItem[] baseObjectItemArray = this._newDocuments;
-					for (int j = 0; j < (int)baseObjectItemArray.Length; j++)
+					for (int j = 0; j < baseObjectItemArray.Length; j++)
 					{
 						DataGraphType dataGraphType = WSObjectHelper.ConvertToDataGraph(baseObjectItemArray[j].GetBaseObject());
-						string str = string.Format(WSRRProperties.SRCommand_Publish, baseObjectItemArray[j].GetName());
-						WSRRCommand operationName = new WSRRCommand(str);
-						operationName.SetOperationName("create");
-						operationName.SetArguments(new object[] { dataGraphType });
-						// num always equals j here, so command k publishes document k.
-						int num1 = num;
-						num = num1 + 1;
-						this._command[num1] = operationName;
+						string commandName = string.Format(WSRRProperties.SRCommand_Publish, baseObjectItemArray[j].GetName());
+						WSRRCommand command = new WSRRCommand(commandName);
+						command.SetOperationName("create");
+						command.SetArguments(new object[] { dataGraphType });
+						// commandIndex always equals j here, so command k publishes document k.
+						this._command[commandIndex++] = command;
 					}
 				}
 			}

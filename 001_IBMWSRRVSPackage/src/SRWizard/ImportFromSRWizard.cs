@@ -270,10 +270,10 @@ namespace IBM.WSRR.VSPackage.SRWizard
                         if (generateOutputFile)
                         {
                         // save new file
-                        BinaryWriter w = new BinaryWriter(File.Open(newPath, FileMode.Create));
-                        w.Write(childDocument.content);
-                        w.Flush();
-			            w.Close();
+                        BinaryWriter writer = new BinaryWriter(File.Open(newPath, FileMode.Create));
+                        writer.Write(childDocument.content);
+                        writer.Flush();
+			            writer.Close();
 
                         if (theProjectItems == null)
                         {
@@ -378,24 +378,24 @@ namespace IBM.WSRR.VSPackage.SRWizard
             //array of the parents
             ProjectItems[] parents = new ProjectItems[newFolderPaths.Count];
 
-            int index1 = 0;
+            int index = 0;
             foreach (string folder in newFolderPaths)
             {
-                parents[index1] = currentProjectItems;
+                parents[index] = currentProjectItems;
                 //check what to do if folder = ".."
                 if (folder.Equals(".."))
                 {
-                    if (index1 ==0)
+                    if (index ==0)
                     {
                         currentProjectItems = _theProject.ProjectItems;
                     }
                     else
                     {
-                        currentProjectItems = parents[index1 - 1];
+                        currentProjectItems = parents[index - 1];
                     }
-                    // index1 follows the depth, one up now, so the next ".." goes to this folder's
+                    // index follows the depth, one up now, so the next ".." goes to this folder's
                     // parent and not back to the folder just left.
-                    index1 = Math.Max(index1 - 2, -1);
+                    index = Math.Max(index - 2, -1);
                 }
                 else
                 {
@@ -420,11 +420,11 @@ namespace IBM.WSRR.VSPackage.SRWizard
                     {
                         // AddFolder returns the new folder's item, so further steps go into its
                         // children without looking it up again.
-                        ProjectItem folder1 = currentProjectItems.AddFolder(folder, string.Empty);
-                        currentProjectItems = folder1.ProjectItems;
+                        ProjectItem newFolder = currentProjectItems.AddFolder(folder, string.Empty);
+                        currentProjectItems = newFolder.ProjectItems;
                     }
                 }
-                index1++;
+                index++;
             }
             return currentProjectItems;
         }
@@ -568,14 +568,14 @@ namespace IBM.WSRR.VSPackage.SRWizard
             }
         }
 
-        private void setCommonLocationPath(BaseObjectItem baseObjectItemm, ArrayList alreadyViewed)
+        private void setCommonLocationPath(BaseObjectItem baseObjectItem, ArrayList alreadyViewed)
 		{
-			string bsrURI = baseObjectItemm.GetBaseObject().bsrURI;
+			string bsrURI = baseObjectItem.GetBaseObject().bsrURI;
 
 			// Once the prefix is empty it can't shrink further, so the walk stops early.
 			if (!_commonLocationPath.Equals("") && !alreadyViewed.Contains(bsrURI)) 
 			{
-				BaseObject theObject = baseObjectItemm.GetBaseObject();
+				BaseObject theObject = baseObjectItem.GetBaseObject();
 				// Non-document objects and their children add nothing to the prefix.
 				if(theObject is Document)
 				{
@@ -583,7 +583,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 
 					alreadyViewed.Add(bsrURI);
 
-					ArrayList children = baseObjectItemm.GetAllChildrens();
+					ArrayList children = baseObjectItem.GetAllChildrens();
 
 					//recurse if necessary
 					foreach(AbstractItem childObjectItem in children)

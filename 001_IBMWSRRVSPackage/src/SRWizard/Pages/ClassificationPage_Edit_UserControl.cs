@@ -24,7 +24,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
         private WSRRClassificationUserControl wsrrClassificationUserControl1;
         private WizardPage _page;
         /// <summary>
-        /// The tree is loaded on the first call of SetClassicationView only.
+        /// The tree is loaded on the first call of SetClassificationView only.
         /// </summary>
         private bool _isViewSet;
         /// <summary>
@@ -50,7 +50,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
         /// <summary>
         /// Loads the classification systems into the tree, once the page's form is on show.
         /// </summary>
-        public void SetClassicationView()
+        public void SetClassificationView()
         {
             if (!_isViewSet)
             {

@@ -239,7 +239,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
 
 				for (int i = 0; i < keys.Count; i++)
 				{
-					ProjectItem item = getProjectItems(items, (string)keys[i]);
+					ProjectItem item = getProjectItem(items, (string)keys[i]);
 					
 					if (item == null)
 					{
@@ -383,7 +383,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
         /// <param name="pItems">ProjectItems object to find a ProjectItem</param>
         /// <param name="name">a name of a project item</param>
 		/// <returns>ProjectItem object</returns>
-		private ProjectItem getProjectItems(ProjectItems pItems, string name)
+		private ProjectItem getProjectItem(ProjectItems pItems, string name)
 		{
 			foreach (ProjectItem item in pItems)
 			{

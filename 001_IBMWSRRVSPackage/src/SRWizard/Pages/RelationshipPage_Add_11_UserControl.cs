@@ -159,7 +159,7 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
 
 		private void validateName()
 		{
-			string aDDEDITNAMEISNOTNCNAME;
+			string message;
 			RelationshipPage_Edit_UserControl relationshipPageEditUserControl = null;
 			// Which page of the parent wizard holds the edit control depends on the parent: page 1
 			// under AddEditRelationshipWizard, page 3 under any other parent.
@@ -176,27 +176,27 @@ namespace IBM.WSRR.VSPackage.SRWizard.Pages
 			// name), and only the first failure is shown.
 			if (!ParseUtils.notBlank(this.relationshipTextBox.Text))
 			{
-				aDDEDITNAMEISNOTNCNAME = WSRRProperties.AddPropertyPropertyNameBlank;
+				message = WSRRProperties.AddPropertyPropertyNameBlank;
 			}
 			else if (!WSObjectHelper.IsNCName(this.relationshipTextBox.Text))
 			{
-				aDDEDITNAMEISNOTNCNAME = WSRRProperties.ADD_EDIT_NAME_IS_NOT_NCNAME;
+				message = WSRRProperties.ADD_EDIT_NAME_IS_NOT_NCNAME;
 			}
 			else if (relationshipPageEditUserControl.IsRelationshipExist(this.relationshipTextBox.Text))
 			{
-				aDDEDITNAMEISNOTNCNAME = WSRRProperties.ADD_EDIT_UDR_NAME_EXISTS;
+				message = WSRRProperties.ADD_EDIT_UDR_NAME_EXISTS;
 			}
 			else if (relationshipPageEditUserControl.IsNameAlreadyExist(this.relationshipTextBox.Text))
 			{
-				aDDEDITNAMEISNOTNCNAME = WSRRProperties.ADD_EDIT_PREDEFINED_REL_NAME_EXISTS;
+				message = WSRRProperties.ADD_EDIT_PREDEFINED_REL_NAME_EXISTS;
 			}
 			else
 			{
-				aDDEDITNAMEISNOTNCNAME = "";
+				message = "";
 			}
-			this.errorLabel.Text = aDDEDITNAMEISNOTNCNAME;
+			this.errorLabel.Text = message;
 			// An empty message means the name passed every check.
-			if (aDDEDITNAMEISNOTNCNAME.Length == 0)
+			if (message.Length == 0)
 			{
 				this._page.GetWizard().EnableNext(true);
 				return;
