@@ -90,11 +90,11 @@ namespace IBM.WSRR.VSPackage.SRSearch
             // A null items array throws here, after both lists have already been cleared.
             for (int i = 0; i < items.Length; i++)
             {
-                ListViewItem b = this.classificationListView.Items.Add(items[i].ToString());
+                ListViewItem item = this.classificationListView.Items.Add(items[i].ToString());
                 // A clone is stored so that toggling the exact flag in this control does not
                 // change the caller's array.
-                b.Tag = items[i].Clone();
-                b.ImageIndex = items[i].GetImageIndex();
+                item.Tag = items[i].Clone();
+                item.ImageIndex = items[i].GetImageIndex();
             }
             // end for
         }
@@ -167,23 +167,23 @@ namespace IBM.WSRR.VSPackage.SRSearch
                     // this is a systems actual object
                     OntologySystem system = systems[i];
                     // which stores its name
-                    string systemUri = system.name;
+                    string systemName = system.name;
                     // this says the node to be added to the tree is a treenode
                     TreeNode systemNode = new TreeNode();
                     // and the treenodes label is the name of the classification system
-                    systemNode.Text = systemUri;
+                    systemNode.Text = systemName;
                     // and the treenodes data is the system itself
                     systemNode.Tag = system;
                     // add it to the treeview, classificationtreeview
                     this.classificationTreeView.Nodes.Add(systemNode);
 
                     // load list of root calsses for this system
-                    WSRRCommand command2 = new WSRRCommand(WSRRProperties.SRCommand_QueryClassification);
+                    WSRRCommand classesCommand = new WSRRCommand(WSRRProperties.SRCommand_QueryClassification);
                     // Root classes come with the system so every system node has children and
                     // shows an expand mark before the user opens it.
-                    command2.SetOperationName("getRootClassesForSystem");
-                    command2.SetArguments(new object[] { system.uri, System.Globalization.CultureInfo.CurrentCulture.Name });
-                    OntologyClass[] classes = (OntologyClass[])this.manager.Execute(command2);
+                    classesCommand.SetOperationName("getRootClassesForSystem");
+                    classesCommand.SetArguments(new object[] { system.uri, System.Globalization.CultureInfo.CurrentCulture.Name });
+                    OntologyClass[] classes = (OntologyClass[])this.manager.Execute(classesCommand);
                     // A null result leaves the system node with no children; it can then never be
                     // expanded or used to add classes.
                     if (classes != null)
@@ -192,7 +192,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
                         {
                             OntologyClass clazz = classes[j];
                             // get class uri
-                            string className = clazz.uri;
+                            string classUri = clazz.uri;
 
                             string name = clazz.name;
                             // truncate white space
@@ -201,20 +201,20 @@ namespace IBM.WSRR.VSPackage.SRSearch
                                 name = name.Trim();
                             }
                             // this says the node to be added to the tree is a treenode
-                            TreeNode systemNode2 = new TreeNode();
+                            TreeNode classNode = new TreeNode();
                             // A blank or whitespace-only name falls back to the class uri so the
                             // node never shows empty text.
                             if (name != null && name.Length > 0)
                             {
-                                systemNode2.Text = name;
+                                classNode.Text = name;
                             }
                             else
                             {
-                                systemNode2.Text = className;
+                                classNode.Text = classUri;
                             }
                             // and the treenodes data is the class
-                            systemNode2.Tag = clazz;
-                            systemNode.Nodes.Add(systemNode2);
+                            classNode.Tag = clazz;
+                            systemNode.Nodes.Add(classNode);
                         }// end for each class in returned systems classses
                     }// end if there is returned child calsses
                     // increment views progress bar status
@@ -274,7 +274,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
             // if found to expand,
             if (nodeArrayList.Count > 0)
             {
-                WSRRCommandMonitor monitor = new WSRRCommandMonitor((Control)this.FindForm(),
+                WSRRCommandMonitor monitor = new WSRRCommandMonitor(this.FindForm(),
                     WSRRProperties.SRCommand_QueryClassification,
                     WSRRProperties.SRCommand_QueryClassification, false);
                 try
@@ -290,13 +290,13 @@ namespace IBM.WSRR.VSPackage.SRSearch
                         // get nodes data, the class
                         OntologyClass clazz = (OntologyClass)node.Tag;
                         // Create command to query returend classifcation class for child classes
-                        WSRRCommand command2 = new WSRRCommand(WSRRProperties.SRCommand_QueryClassification);
+                        WSRRCommand command = new WSRRCommand(WSRRProperties.SRCommand_QueryClassification);
                         // command type getImmediateSubclassesForClass
-                        command2.SetOperationName("getImmediateSubclassesForClass");
+                        command.SetOperationName("getImmediateSubclassesForClass");
                         // arguments are the classes objects uri
-                        command2.SetArguments(new object[] { clazz.uri, System.Globalization.CultureInfo.CurrentCulture.Name });
+                        command.SetArguments(new object[] { clazz.uri, System.Globalization.CultureInfo.CurrentCulture.Name });
                         // Issue command, getImmediateSubclassesForClass
-                        OntologyClass[] classes = (OntologyClass[])this.manager.Execute(command2);
+                        OntologyClass[] classes = (OntologyClass[])this.manager.Execute(command);
                         // getImmediateSubclassesForClass returns null classes if
                             // no child classes found
                         if (classes != null && classes.Length > 0)
@@ -305,7 +305,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
                             {
                                 OntologyClass child = classes[k];
                                 // get the child classes uri
-                                string className = child.uri;
+                                string classUri = child.uri;
 
                                 string name = child.name;
                                 //truncate whitespace
@@ -322,7 +322,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
                                 }
                                 else
                                 {
-                                    childNode.Text = className;
+                                    childNode.Text = classUri;
                                 }
                                 // store the childs object data on the new node
                                 childNode.Tag = child;

@@ -94,16 +94,16 @@ namespace IBM.WSRR.VSPackage.SRSearch
 		/// </summary>
 		public BaseObjectItem[] GetSelectedBaseObjectItem()
 		{
-			ArrayList arrayLists = new ArrayList();
+			ArrayList checkedItems = new ArrayList();
 			foreach (ListViewItem item in this.artefactListView.Items)
 			{
 				if (!item.Checked)
 				{
 					continue;
 				}
-				arrayLists.Add(item.Tag);
+				checkedItems.Add(item.Tag);
 			}
-			return (BaseObjectItem[])arrayLists.ToArray(typeof(BaseObjectItem));
+			return (BaseObjectItem[])checkedItems.ToArray(typeof(BaseObjectItem));
 		}
 
 		private void InitializeComponent()
@@ -146,9 +146,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
 			this.retreivedItemsGroupBox.TabIndex = 2;
 			this.retreivedItemsGroupBox.TabStop = false;
 			this.retreivedItemsGroupBox.Text = "retreivedItems";
-			ListView.ColumnHeaderCollection columns = this.artefactListView.Columns;
-			ColumnHeader[] columnHeader = new ColumnHeader[] { this.nameColumn, this.namespaceColumn, this.versionColumn, this.typeColumn };
-			columns.AddRange(columnHeader);
+			this.artefactListView.Columns.AddRange(new ColumnHeader[] { this.nameColumn, this.namespaceColumn, this.versionColumn, this.typeColumn });
 			this.artefactListView.Dock = DockStyle.Fill;
 			this.artefactListView.FullRowSelect = true;
 			this.artefactListView.GridLines = true;

@@ -84,7 +84,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ListView propertiesListView;
         private System.Windows.Forms.ColumnHeader propertiesKey;
-        private System.Windows.Forms.ColumnHeader propertiesName;
+        private System.Windows.Forms.ColumnHeader propertiesValue;
         private System.Windows.Forms.ListView relationshipsListView;
         private System.Windows.Forms.ColumnHeader relationshipsName;
         private System.Windows.Forms.ListView classificationListView;
@@ -163,7 +163,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
             this.propertiesAndRadioButton = new System.Windows.Forms.RadioButton();
             this.propertiesListView = new System.Windows.Forms.ListView();
             this.propertiesKey = new System.Windows.Forms.ColumnHeader();
-            this.propertiesName = new System.Windows.Forms.ColumnHeader();
+            this.propertiesValue = new System.Windows.Forms.ColumnHeader();
             this.relationshipsListView = new System.Windows.Forms.ListView();
             this.relationshipsName = new System.Windows.Forms.ColumnHeader();
             this.classificationListView = new System.Windows.Forms.ListView();
@@ -743,7 +743,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
             // 
             this.propertiesListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.propertiesKey,
-            this.propertiesName});
+            this.propertiesValue});
             this.propertiesListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.propertiesListView.FullRowSelect = true;
             this.propertiesListView.GridLines = true;
@@ -762,10 +762,10 @@ namespace IBM.WSRR.VSPackage.SRSearch
             this.propertiesKey.Text = "key";
             this.propertiesKey.Width = 86;
             // 
-            // propertiesName
+            // propertiesValue
             // 
-            this.propertiesName.Text = "name";
-            this.propertiesName.Width = 220;
+            this.propertiesValue.Text = "name";
+            this.propertiesValue.Width = 220;
             // 
             // relationshipsListView
             // 
@@ -898,7 +898,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
 
             relationshipsName.Text = WSRRProperties.Name;
             propertiesKey.Text = WSRRProperties.Key;
-            propertiesName.Text = WSRRProperties.Value;
+            propertiesValue.Text = WSRRProperties.Value;
 			   			
 			// Loads the remembered entries. Values stored later by storeComboBoxNames appear only
 			// in controls created after that.
@@ -1220,29 +1220,29 @@ namespace IBM.WSRR.VSPackage.SRSearch
 		private string getFullExpression()
 		{
 			string fullExpression = "";
-			string propertyExpression = getBasicPropertyExpression();
-			string searchExpression = getPropertyExpression();
+			string basicExpression = getBasicPropertyExpression();
+			string propertyExpression = getPropertyExpression();
 			string relationshipExpression = getRelationshipExpression();
 			string classificationExpression = getClassificationExpression();
 
-			if (propertyExpression.Length > 0)
+			if (basicExpression.Length > 0)
 			{
-				fullExpression += propertyExpression;
+				fullExpression += basicExpression;
 			}
-			if (searchExpression.Length > 0)
+			if (propertyExpression.Length > 0)
 			{
 				// A separator is added only when an earlier part produced text, so no leading or
 				// doubled " and " appears. For example, namespace plus one relationship gives
 				// [@namespace='x' and r(.) ].
-				if (propertyExpression.Length > 0)
+				if (basicExpression.Length > 0)
 				{
 					fullExpression += " and ";
 				}
-				fullExpression += searchExpression;
+				fullExpression += propertyExpression;
 			}
 			if (relationshipExpression.Length > 0)
 			{
-				if (propertyExpression.Length > 0 || searchExpression.Length > 0)
+				if (basicExpression.Length > 0 || propertyExpression.Length > 0)
 				{
 					fullExpression += " and ";
 				}
@@ -1250,7 +1250,7 @@ namespace IBM.WSRR.VSPackage.SRSearch
 			}
 			if (classificationExpression.Length > 0)
 			{
-				if (propertyExpression.Length > 0 || searchExpression.Length > 0 || relationshipExpression.Length > 0)
+				if (basicExpression.Length > 0 || propertyExpression.Length > 0 || relationshipExpression.Length > 0)
 				{
 					fullExpression += " and ";
 				}

@@ -904,8 +904,8 @@ namespace IBM.WSRR.VSPackage.SRView
         private void importDocumentMenuItem_Click(object sender, System.EventArgs e)
         {
             EnvDTE.DTE envDTE = GetService(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
-            ImportFromSRWizard createCollectionWizard = new ImportFromSRWizard(envDTE.Solution, getSelectedBaseObjects());
-            DialogResult result = createCollectionWizard.ShowDialog();
+            ImportFromSRWizard importFromSRWizard = new ImportFromSRWizard(envDTE.Solution, getSelectedBaseObjects());
+            DialogResult result = importFromSRWizard.ShowDialog();
             
             if (result == DialogResult.OK)
             {
@@ -1263,7 +1263,7 @@ namespace IBM.WSRR.VSPackage.SRView
 
 		private void TrackSelection(object obj)
 		{
-			SelectionContainer tw = null;
+			SelectionContainer selectionContainer = null;
 
 			ArrayList selectedObjects = null;
 			
@@ -1274,16 +1274,16 @@ namespace IBM.WSRR.VSPackage.SRView
 				IVsUIShell uiShell = GetService(typeof(SVsUIShell)) as IVsUIShell;
 				if (uiShell != null)
 				{
-					Guid tWatch = new Guid("{EEFA5220-E298-11D0-8F78-00A0C9110057}");
+					Guid propertiesWindowGuid = new Guid("{EEFA5220-E298-11D0-8F78-00A0C9110057}");
 					// Flag 0x00080000 forces the creation of the Properties window if it has never
 					// been opened, so toolFrame is set.
-					uiShell.FindToolWindow(0x00080000u, ref tWatch, out toolFrame);
+					uiShell.FindToolWindow(0x00080000u, ref propertiesWindowGuid, out toolFrame);
 				}
 			}
 
-			if (tw == null)
+			if (selectionContainer == null)
 			{
-				tw = new SelectionContainer();
+				selectionContainer = new SelectionContainer();
 			}
 
 			
@@ -1299,12 +1299,12 @@ namespace IBM.WSRR.VSPackage.SRView
 				MessageBox.Show("Selected item is actually of type: " + obj.GetType().ToString());
 			}
 
-			tw.SelectedObjects = selectedObjects;
+			selectionContainer.SelectedObjects = selectedObjects;
 			
 			ITrackSelection trackSel = GetService(typeof(STrackSelection)) as ITrackSelection;
 			if(trackSel != null)
 			{
-				trackSel.OnSelectChange(tw);
+				trackSel.OnSelectChange(selectionContainer);
 				toolFrame.ShowNoActivate();
 			}
 		}
@@ -1326,10 +1326,10 @@ namespace IBM.WSRR.VSPackage.SRView
 			if(e.Button == System.Windows.Forms.MouseButtons.Right)
 			{
 				// Point where the mouse is clicked.
-				System.Drawing.Point p = new System.Drawing.Point(e.X, e.Y);
+				System.Drawing.Point point = new System.Drawing.Point(e.X, e.Y);
 
 				// Get the node that the user has clicked.
-				System.Windows.Forms.TreeNode node = treeView1.GetNodeAt(p);
+				System.Windows.Forms.TreeNode node = treeView1.GetNodeAt(point);
 				if (node != null)
 				{
 					// Select the node the user has clicked.
@@ -1411,11 +1411,11 @@ namespace IBM.WSRR.VSPackage.SRView
             	locations.DefaultAliasName = newDefaultAlias;
 				locations.save();
 				
-				WSRRCommandManager wsCoreCommandManager = (WSRRCommandManager)CommandManagerFactory.GetTypedCommandManager(CommandManagerFactory.WS_CORE_COMMAND_MANAGER);
+				WSRRCommandManager wsCoreCommandManager = CommandManagerFactory.GetTypedCommandManager(CommandManagerFactory.WS_CORE_COMMAND_MANAGER);
 				// Both command managers are reset so later commands use the newly chosen registry.
 				wsCoreCommandManager.Reset();
 
-				WSRRCommandManager wsClassificationCommandManager = (WSRRCommandManager)CommandManagerFactory.GetTypedCommandManager(CommandManagerFactory.WS_CLASSIFICATION_COMMAND_MANAGER);
+				WSRRCommandManager wsClassificationCommandManager = CommandManagerFactory.GetTypedCommandManager(CommandManagerFactory.WS_CLASSIFICATION_COMMAND_MANAGER);
 				wsClassificationCommandManager.Reset();
 			}
 		}
@@ -1442,7 +1442,7 @@ namespace IBM.WSRR.VSPackage.SRView
 
 			foreach (TreeNode item in nodes)
 			{
-				parentNode = (TreeNode) item;
+				parentNode = item;
 				
 				// don't requery for things we already have children nodes for
 				if ( (parentNode.Nodes.Count == 0) && (parentNode.Tag is AbstractItem) && ((AbstractItem) parentNode.Tag).HasChildren() )
