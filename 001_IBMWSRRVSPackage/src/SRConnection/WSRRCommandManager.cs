@@ -121,8 +121,8 @@ namespace IBM.WSRR.VSPackage.SRConnection
             string[] useridPwd = WSRRLocations.INSTANCE.getUserIdAndPassword(WSRRLocations.INSTANCE.DefaultAliasName);
             if (useridPwd != null)
             {
-                string userid = useridPwd[0];
-                string pwd = useridPwd[1];
+                string userid = useridPwd[WSRRLocations.USER_ID];
+                string pwd = useridPwd[WSRRLocations.PASSWORD];
                 NetworkCredential credential = new NetworkCredential(userid, pwd);
                 Uri uri = new Uri(protocol.Url);
                 protocol.Credentials = credential.GetCredential(uri, "Basic");

@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.ComponentModel.Design.Serialization;
 
-using SysPath = System.IO.Path;
 
 using IBM.WSRR.VSPackage.SRConnection;
 using IBM.WSRR.VSPackage.SRData;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using NLS = IBM.WSRR.VSPackage.NLS;
 using System.Xml;
-using parseXml = System.Xml;
 
 namespace IBM.WSRR.VSPackage.WSRRLocationReferences
 {
