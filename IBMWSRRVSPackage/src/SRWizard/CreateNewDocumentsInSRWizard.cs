@@ -50,7 +50,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 				ArrayList documentItems = new ArrayList();
 				// Only two project-item kinds become documents; every other selected item, and any
 				// selection without a ProjectItem, is skipped.
-				foreach (EnvDTE.SelectedItem selectedItem in ((EnvDTE._DTE)dte).SelectedItems)
+				foreach (EnvDTE.SelectedItem selectedItem in dte.SelectedItems)
 				{
 					if (selectedItem.ProjectItem == null)
 					{
@@ -72,7 +72,7 @@ namespace IBM.WSRR.VSPackage.SRWizard
 					{
 						// For this kind, the file is taken to sit beside the solution file, so its
 						// path is the solution directory plus the item name.
-						string solutionPath = ((EnvDTE._Solution)((EnvDTE._DTE)dte).Solution).FullName;
+						string solutionPath = dte.Solution.FullName;
 						int lastSeparator = solutionPath.LastIndexOf('\\');
 						solutionPath = solutionPath.Substring(0, lastSeparator);
 						documentItems.Add(new DocumentItem(string.Concat(solutionPath, "\\", selectedItem.Name), solutionPath.Substring(0, lastSeparator)));
